@@ -1,0 +1,126 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using Autodesk.AutoCAD.Interop;
+using Autodesk.AutoCAD.Interop.Common;
+using Autodesk.ASD.Root;
+
+namespace RbctDNetServer
+{
+    /// <summary>
+    /// Snapshot of the application's open documents, taken when this object is constructed.
+    /// </summary>
+    public class RbctDotAcadDocuments : MarshalByRefObject, IRbctDotAcadDocuments
+    {
+        protected Autodesk.AutoCAD.Interop.AcadDocuments _acadDocs;
+        /// <summary>
+        /// Count, Item and GetEnumerator read this list, not the live COM collection. Documents
+        /// opened or closed later are not reflected until the list is rebuilt.
+        /// </summary>
+        protected List<IRbctDotAcadDocument> _items;
+
+        public RbctDotAcadDocuments(AcadDocuments acadDocs)
+        {
+            _acadDocs = acadDocs;
+            _items = new List<IRbctDotAcadDocument>();
+            ResetItems();
+        }
+        
+        /// <summary>
+        /// Rebuilds the snapshot from scratch. Clearing it first keeps the list free of duplicates
+        /// when this runs again.
+        /// </summary>
+        protected void ResetItems()
+        {
+            IEnumerator enu = null;
+            IRbctDotAcadDocument RbctDotAcadDoc = null;
+            AcadDocument acadDoc = null;
+            RbctDotAcadDoc = null;
+            
+            _items.Clear();
+
+            enu = ((IAcadDocuments)_acadDocs).GetEnumerator();
+            
+            try
+            {
+                while (enu.MoveNext())
+                {
+                    acadDoc = (AcadDocument)(enu.Current);
+                    RbctDotAcadDoc = new RbctDotAcadDocument(acadDoc);
+                    _items.Add(RbctDotAcadDoc);
+                }
+            }
+            finally
+            {
+                IDisposable dispose = enu as IDisposable;
+                
+                if(dispose != null)
+                {
+                    dispose.Dispose();
+                }
+            }
+        }
+        
+        public virtual IEnumerator GetEnumerator()
+        {
+            IEnumerator result = _items.GetEnumerator();
+            
+            return result;
+        }
+
+        /// <summary>
+        /// The new document is returned, but it is not added to _items, so Count and Item leave it
+        /// out.
+        /// </summary>
+        public virtual IRbctDotAcadDocument Add(object templateName)
+        {
+            IRbctDotAcadDocument result = new RbctDotAcadDocument(_acadDocs.Add(templateName));
+            
+            return result;
+        }
+
+        /// <summary>
+        /// idx has to hold a boxed int, since it is unboxed directly. It is zero-based, and an
+        /// index outside the snapshot throws ArgumentOutOfRangeException.
+        /// </summary>
+        public virtual IRbctDotAcadDocument Item(object idx)
+        {
+            IRbctDotAcadDocument result = _items[(int)idx];
+            
+            return result;
+        }
+        
+        public virtual int Count
+        {
+            get
+            { 
+                int result = _items.Count;
+                
+                return result; 
+            }
+        }
+        
+        public virtual IRbctDotAutoCAD Application
+        {
+            get
+            {
+                IRbctDotAutoCAD result = null;
+                object obj = null;
+                result = null;
+                
+                obj = Autodesk.AutoCAD.ApplicationServices.Application.AcadApplication;                
+                result = new RbctDotAutoCAD((AcadApplication)obj);
+                
+                return result;
+            }
+        }
+
+        /// <summary>
+        /// Closes documents through COM, but _items keeps the wrappers until the list is rebuilt.
+        /// </summary>
+        public virtual void Close()
+        {
+            _acadDocs.Close();
+        }
+     }
+}

@@ -1,0 +1,81 @@
+using Autodesk.AutoCAD.Interop;
+using System;
+using Autodesk.ASD.Root;
+using Autodesk.AutoCAD.Interop.Common;
+using System.Collections;
+using System.Collections.Generic;
+
+namespace RbctDNetServer
+{
+/// <summary>
+/// Remotable wrapper over the drawing's selection sets, each wrapped once per ResetItems.
+/// </summary>
+public class RbctDotAcadSelectionSets : System.MarshalByRefObject, IRbctDotAcadSelectionSets
+{
+    protected AcadSelectionSets _acadSelectionSets;
+
+    protected List<IRbctDotAcadSelectionSet> _items;
+
+	public RbctDotAcadSelectionSets(AcadSelectionSets acadSelectionSets)
+	{
+        _acadSelectionSets = acadSelectionSets;
+        _items = new List<IRbctDotAcadSelectionSet>();
+        this.ResetItems();
+	}
+
+    protected void ResetItems()
+    {
+        IEnumerator iter = null;
+        IRbctDotAcadSelectionSet rbctnew = null;
+        AcadSelectionSet acadEntity = null;
+
+        _items.Clear();
+        iter = _acadSelectionSets.GetEnumerator();
+        try
+        {
+            while (iter.MoveNext())
+            {
+                acadEntity = (AcadSelectionSet)iter.Current;
+                rbctnew = new RbctDotAcadSelectionSet(acadEntity);
+                _items.Add(rbctnew);
+            }
+        }
+        finally
+        {
+            IDisposable disposable = iter as IDisposable;
+            if (disposable != null) disposable.Dispose();
+        }
+   }
+
+    public virtual IEnumerator GetEnumerator()
+    {
+        IEnumerator iter = _items.GetEnumerator();
+        return iter;
+    }
+
+    /// <summary>
+    /// The returned wrapper is a new one, separate from the one ResetItems just put in _items for
+    /// the same set, so the two caches can drift apart.
+    /// </summary>
+    public virtual IRbctDotAcadSelectionSet Add(string name)
+    {
+        AcadSelectionSet rbctDotAcadSelectionSet = null;
+        rbctDotAcadSelectionSet = _acadSelectionSets.Add(name);
+
+        // Re-reading the collection after the add makes Count include the new set.
+        this.ResetItems();
+        IRbctDotAcadSelectionSet newSelectionSet = new RbctDotAcadSelectionSet(rbctDotAcadSelectionSet);
+        return newSelectionSet;
+    }
+
+    public virtual int Count
+    {
+        get
+        {
+            int iCount = _items.Count;
+            return iCount;
+        }
+    }
+
+}
+}

@@ -1,0 +1,51 @@
+using System;
+using System.Reflection;
+using System.Runtime.Remoting.Channels;
+using System.Runtime.Remoting.Channels.Ipc;
+using System.Runtime.Remoting.Channels.Tcp;
+
+public class RbctRemoting
+{
+   protected static IpcChannel _pChannel = null;
+
+   /// <summary>
+   /// Loads only this server assembly by its simple name; every other name returns null.
+   /// </summary>
+   public static System.Reflection.Assembly MyResolveEventHandler(object sender, ResolveEventArgs args)
+   {
+       Assembly result = null;
+       string tmpStr = null;
+
+       // Takes the simple name from a full assembly name, e.g. "RbctDNetServer, Version=…" becomes
+       // "RbctDNetServer.dll".
+       int commaIndex = args.Name.IndexOf(",");
+       tmpStr = (commaIndex >= 0 ? args.Name.Substring(0, commaIndex) : args.Name) + ".dll";
+
+
+       if (tmpStr.Equals("RbctDNetServer.dll"))
+           result = typeof(RbctDNetServer.RbctDotCad).Assembly;
+
+       else
+           result = null;
+
+       return result;
+   }
+   
+   /// <summary>
+   /// Unregisters the channel before disposing it and then clears the field, so calling again does
+   /// nothing.
+   /// </summary>
+   public static int Unregister()
+   {
+       IDisposable iSys = null;
+
+       if (_pChannel != null) {
+           ChannelServices.UnregisterChannel(_pChannel);
+           iSys = _pChannel as IDisposable;
+           if(iSys != null) iSys.Dispose();
+           _pChannel = null;
+       }
+       return 0;
+   }
+
+}

@@ -1,0 +1,28 @@
+using Autodesk.REX.Common;
+using System;
+
+/// <summary>
+/// Holds the shared loader instance; DisposeRex may be called again once it is null.
+/// </summary>
+public class RbctRexLoader
+{
+
+   protected static IREXLoader _pRexLoader = null;
+
+
+   /// <summary>
+   /// Always returns 0.
+   /// </summary>
+   public static int DisposeRex()
+   {
+       IDisposable iSys = null;
+
+       if (_pRexLoader != null)
+       {
+           iSys = _pRexLoader;
+           if(iSys != null) iSys.Dispose();
+           _pRexLoader = null;
+       }
+       return 0;
+   }
+}
