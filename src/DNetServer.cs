@@ -96,8 +96,8 @@ namespace RbctDNetServer
             set
             {
                 // Color can only be written. The value is cast by number, so it is right only
-                // while eRBCT_ACADCOLOR keeps the same numeric values as ACAD_COLOR.
-                _acadEnt.color = (ACAD_COLOR)value;
+                // while eRBCT_ACADCOLOR keeps the same numeric values as AcColor.
+                _acadEnt.color = (AcColor)value;
             }
         }
 
@@ -389,9 +389,9 @@ namespace RbctDNetServer
         {
             set
             {
-                // Cast by number from eRBCT_ACADCOLOR to ACAD_COLOR, so both enums must keep the
+                // Cast by number from eRBCT_ACADCOLOR to AcColor, so both enums must keep the
                 // same values.
-                _acadEnt.color = (ACAD_COLOR)value;
+                _acadEnt.color = (AcColor)value;
             }
         }
 
@@ -643,8 +643,8 @@ namespace RbctDNetServer
     {
       set
       {
-        // Cast by number to ACAD_COLOR, so the two enums must stay in step.
-        _acadEnt.color = (ACAD_COLOR)value;
+        // Cast by number to AcColor, so the two enums must stay in step.
+        _acadEnt.color = (AcColor)value;
       }
     }
 
@@ -856,8 +856,8 @@ namespace RbctDNetServer
     {
       set
       {
-        // Cast by number to ACAD_COLOR, so the two enums must stay in step.
-        _acadEnt.color = (ACAD_COLOR)value;
+        // Cast by number to AcColor, so the two enums must stay in step.
+        _acadEnt.color = (AcColor)value;
       }
     }
 

@@ -3,8 +3,6 @@ using Autodesk.AutoCAD.Interop;
 using Autodesk.AutoCAD.Interop.Common;
 using Autodesk.ASD.Common;
 using Autodesk.ASD.Root;
-using Autodesk.REX.Common;
-using Autodesk.AutoCAD.DatabaseServices;
 
 namespace RbctDNetServer
 {

@@ -3,10 +3,6 @@ using System.Collections.Generic;
 using System.Runtime.InteropServices; // For MarshalAs
 
 using Autodesk.ASD.Root;
-using Autodesk.ASD.Formwork;
-using Autodesk.ASD.Reinforcement;
-using Autodesk.ASD.Steel;
-using Autodesk.AutoCAD.Runtime;
 using Autodesk.AutoCAD.Interop.Common;
 using Autodesk.AutoCAD.Interop;
 

@@ -159,7 +159,7 @@ namespace RbctDNetServer
         {
             set
             {
-                _acadEnt.color = value;
+                _acadEnt.color = (AcColor)value;
             }
         }
 
@@ -191,7 +191,7 @@ namespace RbctDNetServer
 
             acadObject = RbctDotAcadTool.GetAcadObject(obj);
 
-            object retobject = _acadEnt.IntersectWith(acadObject, option);
+            object retobject = _acadEnt.IntersectWith(acadObject, (AcExtendOption)option);
             return retobject;
         }
 

@@ -69,7 +69,7 @@ namespace RbctDNetServer
         public virtual Autodesk.ASD.Root.eRBCT_ACADCOLOR Color
         {
             set {
-                _acadEnt.color=value;
+                _acadEnt.color=(Autodesk.AutoCAD.Interop.Common.AcColor)value;
             }
         }
 
@@ -99,7 +99,7 @@ namespace RbctDNetServer
             
             object ptmpobj=null;
             ptmpobj=RbctDotAcadTool.GetAcadObject(obj);
-            object returnValue=_acadEnt.IntersectWith(ptmpobj, option);
+            object returnValue=_acadEnt.IntersectWith(ptmpobj, (Autodesk.AutoCAD.Interop.Common.AcExtendOption)option);
             return returnValue;
         }
 

@@ -58,7 +58,7 @@ namespace RbctDNetServer
         public virtual Autodesk.ASD.Root.eRBCT_ACDIMTEXTMOVEMENT TextMovement
         {
             set {
-                _acadEnt.TextMovement=value;
+                _acadEnt.TextMovement=(Autodesk.AutoCAD.Interop.Common.AcDimTextMovement)value;
             }
         }
 
@@ -104,7 +104,7 @@ namespace RbctDNetServer
         public virtual Autodesk.ASD.Root.eRBCT_ACADCOLOR Color
         {
             set {
-                _acadEnt.color=value;
+                _acadEnt.color=(Autodesk.AutoCAD.Interop.Common.AcColor)value;
             }
         }
 
@@ -134,7 +134,7 @@ namespace RbctDNetServer
             
             object ptmpobj=null;
             ptmpobj=RbctDotAcadTool.GetAcadObject(obj);
-            object returnValue=_acadEnt.IntersectWith(ptmpobj, option);
+            object returnValue=_acadEnt.IntersectWith(ptmpobj, (Autodesk.AutoCAD.Interop.Common.AcExtendOption)option);
             return returnValue;
         }
         #endregion

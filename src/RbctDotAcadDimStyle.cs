@@ -1,6 +1,5 @@
 using System;
 
-using Autodesk.AutoCAD.Runtime;
 using Autodesk.AutoCAD.Interop;
 using Autodesk.AutoCAD.Interop.Common;
 

@@ -102,7 +102,7 @@ namespace RbctDNetServer
         /// This property is write-only, so remote callers can set the active space but cannot read
         /// it.
         /// </summary>
-        public virtual eRBCT_ACTIVESPACE ActiveSpace { set { _acadDoc.ActiveSpace = value; } }
+        public virtual eRBCT_ACTIVESPACE ActiveSpace { set { _acadDoc.ActiveSpace = (AcActiveSpace)value; } }
 
 
         public virtual IRbctDotAcadLineTypes LineTypes
@@ -208,7 +208,7 @@ namespace RbctDNetServer
 
         public virtual void Regen(eRBCT_ACREGENTYPE whichViewports)
         {
-            _acadDoc.Regen(whichViewports);
+            _acadDoc.Regen((AcRegenType)whichViewports);
         }
 
         /// <summary>

@@ -14,8 +14,8 @@ namespace RbctDNetServer
     {
         protected Autodesk.AutoCAD.Interop.AcadDocuments _acadDocs;
         /// <summary>
-        /// Count, Item and GetEnumerator read this list, not the live COM collection. Documents
-        /// opened or closed later are not reflected until the list is rebuilt.
+        /// Count, Item and GetEnumerator read this list, not the live COM collection. Add and Close
+        /// rebuild it; documents opened or closed elsewhere show after the next rebuild.
         /// </summary>
         protected List<IRbctDotAcadDocument> _items;
 
@@ -69,12 +69,12 @@ namespace RbctDNetServer
         }
 
         /// <summary>
-        /// The new document is returned, but it is not added to _items, so Count and Item leave it
-        /// out.
+        /// Refreshing after adding keeps Count and Item in step with the open documents.
         /// </summary>
         public virtual IRbctDotAcadDocument Add(object templateName)
         {
             IRbctDotAcadDocument result = new RbctDotAcadDocument(_acadDocs.Add(templateName));
+            ResetItems();
             
             return result;
         }
@@ -116,11 +116,12 @@ namespace RbctDNetServer
         }
 
         /// <summary>
-        /// Closes documents through COM, but _items keeps the wrappers until the list is rebuilt.
+        /// Closes documents through COM, then rebuilds _items from what is still open.
         /// </summary>
         public virtual void Close()
         {
             _acadDocs.Close();
+            ResetItems();
         }
      }
 }

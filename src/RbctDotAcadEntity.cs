@@ -41,7 +41,7 @@ namespace RbctDNetServer
         {
             set
             {
-                _acadEnt.color = value;
+                _acadEnt.color = (AcColor)value;
             }
         }
 
@@ -74,7 +74,7 @@ namespace RbctDNetServer
 
             acadObject = RbctDotAcadTool.GetAcadObject(obj);
 
-            object retobject = _acadEnt.IntersectWith(acadObject, option);
+            object retobject = _acadEnt.IntersectWith(acadObject, (AcExtendOption)option);
             return retobject;
         }
 

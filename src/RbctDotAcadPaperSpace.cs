@@ -126,7 +126,7 @@ namespace RbctDNetServer
         public virtual IRbctDotAcad3DPolyline Add3DPoly(object pointsArray)
         {
             IRbctDotAcad3DPolyline result = null;
-            AcadPolyline acad3dPoly = _acadSpace.Add3DPoly(pointsArray);
+            Acad3DPolyline acad3dPoly = _acadSpace.Add3DPoly(pointsArray);
             result = new RbctDotAcad3DPolyline(acad3dPoly);
 
             return result;

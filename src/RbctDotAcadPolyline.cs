@@ -3,7 +3,6 @@ using System.Runtime.Remoting;
 
 using Autodesk.AutoCAD.Interop;
 using Autodesk.AutoCAD.Interop.Common;
-using Autodesk.AutoCAD.Geometry;
 using Autodesk.ASD.Root;
 
 namespace RbctDNetServer

@@ -122,7 +122,7 @@ namespace RbctDNetServer
             // A null argument passes the cast and then fails on the field access with
             // NullReferenceException.
             ptmpObject=((RbctDotAcadRegion)pObject)._acadEnt;
-            _acadEnt.Boolean(operation, ptmpObject);
+            _acadEnt.Boolean((Autodesk.AutoCAD.Interop.Common.AcBooleanType)operation, ptmpObject);
         }
 
         /// <summary>
@@ -157,7 +157,7 @@ namespace RbctDNetServer
         public virtual Autodesk.ASD.Root.eRBCT_ACADCOLOR Color
         {
             set {
-                _acadEnt.color=value;
+                _acadEnt.color=(Autodesk.AutoCAD.Interop.Common.AcColor)value;
             }
         }
 
@@ -190,7 +190,7 @@ namespace RbctDNetServer
             
             object ptmpobj=null;
             ptmpobj=RbctDotAcadTool.GetAcadObject(obj);
-            object returnValue=_acadEnt.IntersectWith(ptmpobj, option);
+            object returnValue=_acadEnt.IntersectWith(ptmpobj, (Autodesk.AutoCAD.Interop.Common.AcExtendOption)option);
             return returnValue;
         }
         #endregion

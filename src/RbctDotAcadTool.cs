@@ -5,9 +5,6 @@ using Autodesk.AutoCAD.Interop.Common;
 
 using RbctDNetServer;
 using Autodesk.ASD.Root;
-using Autodesk.ASD.Formwork;
-using Autodesk.ASD.Steel;
-using Autodesk.REX.Common;
 
 
 namespace RbctDNetServer
@@ -23,83 +20,83 @@ namespace RbctDNetServer
 			// must stay ahead of the AcadEntity and AcadObject fallbacks. A new entity type placed
 			// below them would be wrapped only as a plain entity.
 			if( pAcadObj is AcadArc ) {
-				RbctDotAcadObject wObj = new RbctDotAcadArc( pAcadObj as AcadArc );
+				IRbctDotAcadObject wObj = new RbctDotAcadArc( pAcadObj as AcadArc );
 				return wObj as IRbctDotAcadObject;
 			}
 			else if( pAcadObj is AcadCircle ) {
-				RbctDotAcadObject wObj = new RbctDotAcadCircle( pAcadObj as AcadCircle );
+				IRbctDotAcadObject wObj = new RbctDotAcadCircle( pAcadObj as AcadCircle );
 				return wObj as IRbctDotAcadObject;
 			}
 			else if( pAcadObj is AcadHatch ) {
-				RbctDotAcadObject wObj = new RbctDotAcadHatch( pAcadObj as AcadHatch );
+				IRbctDotAcadObject wObj = new RbctDotAcadHatch( pAcadObj as AcadHatch );
 				return wObj as IRbctDotAcadObject;
 			}
 			else if( pAcadObj is AcadLine ) {
-				RbctDotAcadObject wObj = new RbctDotAcadLine( pAcadObj as AcadLine );
+				IRbctDotAcadObject wObj = new RbctDotAcadLine( pAcadObj as AcadLine );
 				return wObj as IRbctDotAcadObject;
 			}
 			else if( pAcadObj is AcadMLine ) {
-				RbctDotAcadObject wObj = new RbctDotAcadMLine( pAcadObj as AcadMLine );
+				IRbctDotAcadObject wObj = new RbctDotAcadMLine( pAcadObj as AcadMLine );
 				return wObj as IRbctDotAcadObject;
 			}
 			else if( pAcadObj is AcadPolyline ) {
-				RbctDotAcadObject wObj = new RbctDotAcadPolyline( pAcadObj as AcadPolyline );
+				IRbctDotAcadObject wObj = new RbctDotAcadPolyline( pAcadObj as AcadPolyline );
 				return wObj as IRbctDotAcadObject;
 			}
 			else if( pAcadObj is Acad3DPolyline ) {
-				RbctDotAcadObject wObj = new RbctDotAcad3DPolyline( pAcadObj as Acad3DPolyline );
+				IRbctDotAcadObject wObj = new RbctDotAcad3DPolyline( pAcadObj as Acad3DPolyline );
 				return wObj as IRbctDotAcadObject;
 			}
 			else if( pAcadObj is AcadLWPolyline ) {
-				RbctDotAcadObject wObj = new RbctDotAcadLWPolyline( pAcadObj as AcadLWPolyline );
+				IRbctDotAcadObject wObj = new RbctDotAcadLWPolyline( pAcadObj as AcadLWPolyline );
 				return wObj as IRbctDotAcadObject;
 			}
 			else if( pAcadObj is AcadPolygonMesh ) {
-				RbctDotAcadObject wObj = new RbctDotAcadPolygonMesh( pAcadObj as AcadPolygonMesh );
+				IRbctDotAcadObject wObj = new RbctDotAcadPolygonMesh( pAcadObj as AcadPolygonMesh );
 				return wObj as IRbctDotAcadObject;
 			}
 			else if( pAcadObj is AcadText ) {
-				RbctDotAcadObject wObj = new RbctDotAcadText( pAcadObj as AcadText );
+				IRbctDotAcadObject wObj = new RbctDotAcadText( pAcadObj as AcadText );
 				return wObj as IRbctDotAcadObject;
 			}
 			else if( pAcadObj is AcadRay ) {
-				RbctDotAcadObject wObj = new RbctDotAcadRay( pAcadObj as AcadRay );
+				IRbctDotAcadObject wObj = new RbctDotAcadRay( pAcadObj as AcadRay );
 				return wObj as IRbctDotAcadObject;
 			}
 			else if( pAcadObj is AcadXline ) {
-				RbctDotAcadObject wObj = new RbctDotAcadXline( pAcadObj as AcadXline );
+				IRbctDotAcadObject wObj = new RbctDotAcadXline( pAcadObj as AcadXline );
 				return wObj as IRbctDotAcadObject;
 			}
 			else if( pAcadObj is AcadRegion ) {
-				RbctDotAcadObject wObj = new RbctDotAcadRegion( pAcadObj as AcadRegion );
+				IRbctDotAcadObject wObj = new RbctDotAcadRegion( pAcadObj as AcadRegion );
 				return wObj as IRbctDotAcadObject;
 			}
 			else if( pAcadObj is AcadBlockReference ) {
-				RbctDotAcadObject wObj = new RbctDotAcadBlockReference( pAcadObj as AcadBlockReference );
+				IRbctDotAcadObject wObj = new RbctDotAcadBlockReference( pAcadObj as AcadBlockReference );
 				return wObj as IRbctDotAcadObject;
 			}
 			else if( pAcadObj is AcadDimAligned ) {
-				RbctDotAcadObject wObj = new RbctDotAcadDimAligned( pAcadObj as AcadDimAligned );
+				IRbctDotAcadObject wObj = new RbctDotAcadDimAligned( pAcadObj as AcadDimAligned );
 				return wObj as IRbctDotAcadObject;
 			}
 			else if( pAcadObj is AcadDimDiametric ) {
-				RbctDotAcadObject wObj = new RbctDotAcadDimDiametric( pAcadObj as AcadDimDiametric );
+				IRbctDotAcadObject wObj = new RbctDotAcadDimDiametric( pAcadObj as AcadDimDiametric );
 				return wObj as IRbctDotAcadObject;
 			}
 			else if( pAcadObj is AcadDimRadial ) {
-				RbctDotAcadObject wObj = new RbctDotAcadDimRadial( pAcadObj as AcadDimRadial );
+				IRbctDotAcadObject wObj = new RbctDotAcadDimRadial( pAcadObj as AcadDimRadial );
 				return wObj as IRbctDotAcadObject;
 			}
 			else if( pAcadObj is AcadDimAngular ) {
-				RbctDotAcadObject wObj = new RbctDotAcadDimAngular( pAcadObj as AcadDimAngular );
+				IRbctDotAcadObject wObj = new RbctDotAcadDimAngular( pAcadObj as AcadDimAngular );
 				return wObj as IRbctDotAcadObject;
 			}
 			else if( pAcadObj is AcadEntity ) {
-				RbctDotAcadObject wObj = new RbctDotAcadEntity( pAcadObj as AcadEntity );
+				IRbctDotAcadObject wObj = new RbctDotAcadEntity( pAcadObj as AcadEntity );
 				return wObj as IRbctDotAcadObject;
 			}
 			else if( pAcadObj is AcadObject ) {
-				RbctDotAcadObject wObj = new RbctDotAcadObject( pAcadObj as AcadObject );
+				IRbctDotAcadObject wObj = new RbctDotAcadObject( pAcadObj as AcadObject );
 				return wObj as IRbctDotAcadObject;
 			}
 			// Callers must cope with null here, because the array exchange methods store this
@@ -113,81 +110,81 @@ namespace RbctDNetServer
 			// Same dispatch order as CreateRbctDotObject, so the two lists must be kept in step.
 			// There is no AcadObject branch because the parameter is already an entity.
 			if( pAcadEnt is AcadArc ) {
-				RbctDotAcadEntity wEnt = new RbctDotAcadArc( pAcadEnt as AcadArc );
+				IRbctDotAcadEntity wEnt = new RbctDotAcadArc( pAcadEnt as AcadArc );
 				return (IRbctDotAcadEntity)wEnt;
 			}
 			else if( pAcadEnt is AcadCircle ) {
-				RbctDotAcadEntity wEnt = new RbctDotAcadCircle( pAcadEnt as AcadCircle );
+				IRbctDotAcadEntity wEnt = new RbctDotAcadCircle( pAcadEnt as AcadCircle );
 				return (IRbctDotAcadEntity)wEnt;
 			}
 			else if( pAcadEnt is AcadHatch ) {
-				RbctDotAcadEntity wEnt = new RbctDotAcadHatch( pAcadEnt as AcadHatch );
+				IRbctDotAcadEntity wEnt = new RbctDotAcadHatch( pAcadEnt as AcadHatch );
 				return (IRbctDotAcadEntity)wEnt;
 			}
 			else if( pAcadEnt is AcadLine ) {
-				RbctDotAcadEntity wEnt = new RbctDotAcadLine( pAcadEnt as AcadLine );
+				IRbctDotAcadEntity wEnt = new RbctDotAcadLine( pAcadEnt as AcadLine );
 				return (IRbctDotAcadEntity)wEnt;
 			}
 			else if( pAcadEnt is AcadMLine ) {
-				RbctDotAcadEntity wEnt = new RbctDotAcadMLine( pAcadEnt as AcadMLine );
+				IRbctDotAcadEntity wEnt = new RbctDotAcadMLine( pAcadEnt as AcadMLine );
 				return (IRbctDotAcadEntity)wEnt;
 			}
 			else if( pAcadEnt is AcadPolyline ) {
-				RbctDotAcadEntity wEnt = new RbctDotAcadPolyline( pAcadEnt as AcadPolyline );
+				IRbctDotAcadEntity wEnt = new RbctDotAcadPolyline( pAcadEnt as AcadPolyline );
 				return (IRbctDotAcadEntity)wEnt;
 			}
 			else if( pAcadEnt is Acad3DPolyline ) {
-				RbctDotAcadEntity wEnt = new RbctDotAcad3DPolyline( pAcadEnt as Acad3DPolyline );
+				IRbctDotAcadEntity wEnt = new RbctDotAcad3DPolyline( pAcadEnt as Acad3DPolyline );
 				return (IRbctDotAcadEntity)wEnt;
 			}
 			else if( pAcadEnt is AcadLWPolyline ) {
-				RbctDotAcadEntity wEnt = new RbctDotAcadLWPolyline( pAcadEnt as AcadLWPolyline );
+				IRbctDotAcadEntity wEnt = new RbctDotAcadLWPolyline( pAcadEnt as AcadLWPolyline );
 				return (IRbctDotAcadEntity)wEnt;
 			}
 			else if( pAcadEnt is AcadPolygonMesh ) {
-				RbctDotAcadEntity wEnt = new RbctDotAcadPolygonMesh( pAcadEnt as AcadPolygonMesh );
+				IRbctDotAcadEntity wEnt = new RbctDotAcadPolygonMesh( pAcadEnt as AcadPolygonMesh );
 				return (IRbctDotAcadEntity)wEnt;
 			}
 			else if( pAcadEnt is AcadText ) {
-				RbctDotAcadEntity wEnt = new RbctDotAcadText( pAcadEnt as AcadText );
+				IRbctDotAcadEntity wEnt = new RbctDotAcadText( pAcadEnt as AcadText );
 				return (IRbctDotAcadEntity)wEnt;
 			}
 			else if( pAcadEnt is AcadRay ) {
-				RbctDotAcadEntity wEnt = new RbctDotAcadRay( pAcadEnt as AcadRay );
+				IRbctDotAcadEntity wEnt = new RbctDotAcadRay( pAcadEnt as AcadRay );
 				return (IRbctDotAcadEntity)wEnt;
 			}
 			else if( pAcadEnt is AcadXline ) {
-				RbctDotAcadEntity wEnt = new RbctDotAcadXline( pAcadEnt as AcadXline );
+				IRbctDotAcadEntity wEnt = new RbctDotAcadXline( pAcadEnt as AcadXline );
 				return (IRbctDotAcadEntity)wEnt;
 			}
 			else if( pAcadEnt is AcadRegion ) {
-				RbctDotAcadEntity wEnt = new RbctDotAcadRegion( pAcadEnt as AcadRegion );
+				IRbctDotAcadEntity wEnt = new RbctDotAcadRegion( pAcadEnt as AcadRegion );
 				return (IRbctDotAcadEntity)wEnt;
 			}
 			else if( pAcadEnt is AcadBlockReference ) {
-				RbctDotAcadEntity wEnt = new RbctDotAcadBlockReference( pAcadEnt as AcadBlockReference );
+				IRbctDotAcadEntity wEnt = new RbctDotAcadBlockReference( pAcadEnt as AcadBlockReference );
 				return (IRbctDotAcadEntity)wEnt;
 			}
 			else if( pAcadEnt is AcadDimAligned ) {
-				RbctDotAcadEntity wEnt = new RbctDotAcadDimAligned( pAcadEnt as AcadDimAligned );
+				IRbctDotAcadEntity wEnt = new RbctDotAcadDimAligned( pAcadEnt as AcadDimAligned );
 				return (IRbctDotAcadEntity)wEnt;
 			}
 			else if( pAcadEnt is AcadDimDiametric ) {
-				RbctDotAcadEntity wEnt = new RbctDotAcadDimDiametric( pAcadEnt as AcadDimDiametric );
+				IRbctDotAcadEntity wEnt = new RbctDotAcadDimDiametric( pAcadEnt as AcadDimDiametric );
 				return (IRbctDotAcadEntity)wEnt;
 			}
 			else if( pAcadEnt is AcadDimRadial ) {
-				RbctDotAcadEntity wEnt = new RbctDotAcadDimRadial( pAcadEnt as AcadDimRadial );
+				IRbctDotAcadEntity wEnt = new RbctDotAcadDimRadial( pAcadEnt as AcadDimRadial );
 				return (IRbctDotAcadEntity)wEnt;
 			}
 			else if( pAcadEnt is AcadDimAngular ) {
-				RbctDotAcadEntity wEnt = new RbctDotAcadDimAngular( pAcadEnt as AcadDimAngular );
+				IRbctDotAcadEntity wEnt = new RbctDotAcadDimAngular( pAcadEnt as AcadDimAngular );
 				return (IRbctDotAcadEntity)wEnt;
 			}
 			else if( pAcadEnt is AcadEntity ) {
 				// Entities with no dedicated wrapper get the generic entity wrapper. Null input
 				// falls through every test and returns null.
-				RbctDotAcadEntity wEnt = new RbctDotAcadEntity( pAcadEnt as AcadEntity );
+				IRbctDotAcadEntity wEnt = new RbctDotAcadEntity( pAcadEnt as AcadEntity );
 				return (IRbctDotAcadEntity)wEnt;
 			}
 			return null;

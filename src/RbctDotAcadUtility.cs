@@ -87,7 +87,7 @@ namespace RbctDNetServer
         {
             object result = null;
 
-            result = _acadUtility.TranslateCoordinates(point, fromCoordSystem, toCoordSystem, displacement, ocsNormal);
+            result = _acadUtility.TranslateCoordinates(point, (AcCoordinateSystem)fromCoordSystem, (AcCoordinateSystem)toCoordSystem, displacement, ocsNormal);
             return result;
         }
 
@@ -103,7 +103,7 @@ namespace RbctDNetServer
         {
             string result = null;
 
-            result = _acadUtility.AngleToString(angle, unit, precision);
+            result = _acadUtility.AngleToString(angle, (AcAngleUnits)unit, precision);
             return result;
         }
 

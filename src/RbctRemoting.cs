@@ -1,5 +1,6 @@
 using System;
 using System.Reflection;
+using System.Runtime.Remoting;
 using System.Runtime.Remoting.Channels;
 using System.Runtime.Remoting.Channels.Ipc;
 using System.Runtime.Remoting.Channels.Tcp;
@@ -31,6 +32,19 @@ public class RbctRemoting
        return result;
    }
    
+   /// <summary>
+   /// Publishes RbctDotCad as a singleton at ipc://RbctDNetServer/RbctDotCad.
+   /// </summary>
+   public static int Register()
+   {
+       AppDomain.CurrentDomain.AssemblyResolve += MyResolveEventHandler;
+
+       _pChannel = new IpcChannel("RbctDNetServer");
+       ChannelServices.RegisterChannel(_pChannel, false);
+       RemotingConfiguration.RegisterWellKnownServiceType(typeof(RbctDNetServer.RbctDotCad), "RbctDotCad", WellKnownObjectMode.Singleton);
+       return 0;
+   }
+
    /// <summary>
    /// Unregisters the channel before disposing it and then clears the field, so calling again does
    /// nothing.

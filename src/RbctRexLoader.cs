@@ -11,6 +11,18 @@ public class RbctRexLoader
 
 
    /// <summary>
+   /// Runs the macro through the shared loader, loading it on first use.
+   /// </summary>
+   public static int RunRexMacro(string name, string context)
+   {
+       if (_pRexLoader == null)
+           _pRexLoader = new REXLoader();
+
+       int result = _pRexLoader.RunMacro(name, context);
+       return result;
+   }
+
+   /// <summary>
    /// Always returns 0.
    /// </summary>
    public static int DisposeRex()
