@@ -1,5 +1,6 @@
 using System.Runtime.CompilerServices;
 using Autodesk.ASD.Root;
+using static std.Tree;
 
 internal partial class Module1
 {
