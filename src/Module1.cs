@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using Autodesk.ASD.Root;
 using Autodesk.REX.Common;
 
@@ -211,4 +212,102 @@ internal partial class Module1
         AddParameterType(map, RbctParameter.eRbctParameter22, 2020);
         AddParameterType(map, RbctParameter.eRbctParameter23, 2019);
     }
+
+    /// <summary>
+    /// Set once all three maps are filled.
+    /// </summary>
+    internal static bool typeMapsInitialized = false;
+
+    private static readonly RbctObjectTypeMap objectTypeMap = new RbctObjectTypeMap();
+    private static readonly RbctAttributeTypeMap attributeTypeMap = new RbctAttributeTypeMap();
+    private static readonly RbctParameterTypeMap parameterTypeMap = new RbctParameterTypeMap();
+
+    /// <summary>
+    /// The one shared object type map, filled or not.
+    /// </summary>
+    internal static RbctObjectTypeMap ObjectTypeMapInstance()
+    {
+        return objectTypeMap;
+    }
+
+    internal static RbctAttributeTypeMap AttributeTypeMapInstance()
+    {
+        return attributeTypeMap;
+    }
+
+    internal static RbctParameterTypeMap ParameterTypeMapInstance()
+    {
+        return parameterTypeMap;
+    }
+
+    /// <summary>
+    /// Maps the enum value to its native identifier; adding a value again replaces its identifier.
+    /// </summary>
+    internal static void AddObjectType(RbctObjectTypeMap map, eRBCT_OBJ type, int id)
+    {
+        map[type] = id;
+    }
+
+    internal static void AddAttributeType(RbctAttributeTypeMap map, RbctAttribute type, int id)
+    {
+        map[type] = id;
+    }
+
+    internal static void AddParameterType(RbctParameterTypeMap map, RbctParameter type, int id)
+    {
+        map[type] = id;
+    }
+
+    /// <summary>
+    /// Gets the current application settings.
+    /// </summary>
+    internal static unsafe RbctIAppSet* ebk()
+    {
+        return NativeModule.GetCurrentAppSet();
+    }
+
+    /// <summary>
+    /// Gets the symbol style document.
+    /// </summary>
+    internal static unsafe RbctStyleDoc* DESC_SYMBOL()
+    {
+        return NativeModule.GetSymbolStyleDoc();
+    }
+
+    /// <summary>
+    /// Advances the style document to its next style and returns it; null at the end.
+    /// </summary>
+    internal static unsafe RbctBaseStyle* edv(RbctStyleDoc* pDoc)
+    {
+        return NativeModule.NextStyle(pDoc);
+    }
+
+    /// <summary>
+    /// Gets the default style of the style document.
+    /// </summary>
+    internal static unsafe RbctBaseStyle* edt(RbctStyleDoc* pDoc)
+    {
+        return NativeModule.GetDefaultStyle(pDoc);
+    }
+}
+
+/// <summary>
+/// Lookup from an object type to its native identifier.
+/// </summary>
+internal class RbctObjectTypeMap : Dictionary<eRBCT_OBJ, int>
+{
+}
+
+/// <summary>
+/// Lookup from an attribute to its native identifier.
+/// </summary>
+internal class RbctAttributeTypeMap : Dictionary<RbctAttribute, int>
+{
+}
+
+/// <summary>
+/// Lookup from a parameter to its native identifier.
+/// </summary>
+internal class RbctParameterTypeMap : Dictionary<RbctParameter, int>
+{
 }

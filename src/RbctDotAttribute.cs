@@ -17,11 +17,14 @@ public class RbctDotAttribute : System.MarshalByRefObject, IRbctDotAttribute
     }
 
     /// <summary>
-    /// Always returns false whatever the arguments.
+    /// Stores the data pointer of an RbctDotData (none for null) at the index of the parameter;
+    /// false while no native attribute is held or beyond the parameter's count.
     /// </summary>
-    public virtual bool SetDataPointerValue(RbctParameter vId, IRbctDotData value, int idx)
+    public virtual unsafe bool SetDataPointerValue(RbctParameter vId, IRbctDotData value, int idx)
     {
         bool result=false;
+        if (_pAtt != null)
+            result = NativeModule.SetDataPointerValue(_pAtt, Module1.GetParameterTypeMap()[vId], value == null ? null : ((RbctDotData)value)._pData, idx);
         return result;
     }
 

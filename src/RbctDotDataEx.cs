@@ -19,26 +19,30 @@ namespace RbctDNetServer
         }
 
         /// <summary>
-        /// Always returns null, whatever the attribute id or index.
+        /// The attribute at the index among those of the given id; null beyond their count.
         /// </summary>
-        public virtual IRbctDotAttribute GetAttribute(RbctAttribute aId, int idx)
+        public virtual unsafe IRbctDotAttribute GetAttribute(RbctAttribute aId, int idx)
         {
             IRbctDotAttribute result = null;
+            RcITextAttribute* pAtt = NativeModule.GetAttribute(this._pData, Module1.GetAttributeTypeMap()[aId], idx);
+            if (pAtt != null)
+                result = new RbctDotAttributeEx(pAtt);
             return result;
         }
 
-        public virtual int GetAttributeNumber(RbctAttribute aId)
+        public virtual unsafe int GetAttributeNumber(RbctAttribute aId)
         {
-            int result = 0;
+            int result = NativeModule.GetAttributeNumber(this._pData, Module1.GetAttributeTypeMap()[aId]);
             return result;
         }
 
         /// <summary>
-        /// Always returns false and changes nothing.
+        /// Sets how many attributes of the id the data holds; added ones start empty. False for a
+        /// negative number.
         /// </summary>
-        public virtual bool SetAttributeNumber(RbctAttribute aId, int num)
+        public virtual unsafe bool SetAttributeNumber(RbctAttribute aId, int num)
         {
-            bool result = false;
+            bool result = NativeModule.SetAttributeNumber(this._pData, Module1.GetAttributeTypeMap()[aId], num);
             return result;
         }
     }

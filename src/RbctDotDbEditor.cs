@@ -2,8 +2,6 @@ using Autodesk.ASD.Root;
 using Autodesk.ASD.Common;
 using System;
 using System.Runtime.InteropServices;
-using Autodesk.AutoCAD.Geometry;
-using Autodesk.AutoCAD.DatabaseServices;
 
 
 namespace RbctDNetServer
@@ -46,6 +44,19 @@ namespace RbctDNetServer
         private void Destroy()
         {
             FinalActions();
+        }
+
+        /// <summary>
+        /// Deletes the native data editor once; the pointer is null afterwards, so a second call frees
+        /// nothing.
+        /// </summary>
+        unsafe protected void FinalActions()
+        {
+            if (DbEditorPointer != null)
+            {
+                NativeModule.DeleteDataEditor(DbEditorPointer, 1u);
+                DbEditorPointer = null;
+            }
         }
 
         /// <summary>

@@ -1,8 +1,6 @@
 using Autodesk.ASD.Common;
 using System;
 using System.Runtime.InteropServices;
-using Autodesk.AutoCAD.DatabaseServices;
-using Autodesk.AutoCAD.Geometry;
 
 
 namespace RbctDNetServer
@@ -45,6 +43,19 @@ namespace RbctDNetServer
         private void Destroy()
         {
             FinalActions();
+        }
+
+        /// <summary>
+        /// Deletes the native iterator once; the pointer is null afterwards, so a second call frees
+        /// nothing.
+        /// </summary>
+        unsafe protected void FinalActions()
+        {
+            if (IteratorPointer != null)
+            {
+                NativeModule.DeleteIterator(IteratorPointer, 1u);
+                IteratorPointer = null;
+            }
         }
 
         /// <summary>

@@ -61,5 +61,30 @@ public partial class RbctDotSymbolStyleIterator : System.MarshalByRefObject, IRb
         }
 
     }
+
+    /// <summary>
+    /// Goes back to the first style of the symbol style document.
+    /// </summary>
+    public virtual void Reset()
+    {
+        unsafe
+        {
+            _pStyle = NativeModule.GetFirstStyle((RbctStyleDoc*)Module1.DESC_SYMBOL());
+        }
+    }
+
+    /// <summary>
+    /// The text data of the current style; null at the end.
+    /// </summary>
+    public virtual IRbctDotData GetData()
+    {
+        IRbctDotData pData = null;
+        unsafe
+        {
+            if (_pStyle != null)
+                pData = new RbctDotDataEx(_pStyle->Data);
+        }
+        return pData;
+    }
 }
 }

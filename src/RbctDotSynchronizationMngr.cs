@@ -2,7 +2,6 @@ using Autodesk.ASD.Common;
 using Autodesk.ASD.Root;
 using System;
 using System.Runtime.InteropServices;
-using Autodesk.AutoCAD.Windows;
 
 namespace RbctDNetServer
 {
@@ -27,6 +26,14 @@ namespace RbctDNetServer
         //-----------------------------------------------------------------
         //    class RbctDotSynchronizationMngr
         //-----------------------------------------------------------------
+        // Constructors
+        unsafe public RbctDotSynchronizationMngr()
+        {
+            // The wait cursor shows from here until EndWaitCursor or disposal deletes it.
+            _pHourGlass = NativeModule.NewWaitCursor();
+            _pHWndVector = NativeModule.NewWindowVector();
+        }
+
         // Methods
 
         #region "IDisposable Support"

@@ -4,7 +4,6 @@ using Autodesk.AutoCAD.Interop;
 using Autodesk.AutoCAD.Interop.Common;
 using System;
 using System.Runtime.InteropServices;
-using Autodesk.AutoCAD.DatabaseServices;
 
 
 namespace RbctDNetServer
@@ -78,6 +77,20 @@ namespace RbctDNetServer
         //---------------------------------------------------------------------
         //        Public Instance Methods
         //---------------------------------------------------------------------
+        //    Start of ASD edit mode: locks the active document and caches the Db regeneration
+        // until FinishAsdEditMode. What is already held is kept.
+        // Returns: true when both are held
+        [return: MarshalAs(UnmanagedType.U1)]
+        unsafe public virtual bool StartAsdEditMode()
+        {
+            if (m_pLockDocScope == null)
+                m_pLockDocScope = NativeModule.NewLockDocScope(NativeModule.GetActiveDocument());
+            if (m_pRegenAllCache == null)
+                m_pRegenAllCache = NativeModule.NewRegenAllCache();
+
+            return m_pLockDocScope != null && m_pRegenAllCache != null;
+        }
+
         [return: MarshalAs(UnmanagedType.U1)]
         unsafe public virtual bool FinishAsdEditMode()
         {

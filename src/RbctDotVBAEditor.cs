@@ -2,7 +2,6 @@ using Autodesk.ASD.Common;
 using Autodesk.ASD.Root;
 using System;
 using System.Runtime.InteropServices;
-using Autodesk.AutoCAD.DatabaseServices;
 
 namespace RbctDNetServer
 {
@@ -44,6 +43,19 @@ namespace RbctDNetServer
         private void Destroy()
         {
             FinalActions();
+        }
+
+        /// <summary>
+        /// Deletes the native VBA data editor once; the pointer is null afterwards, so a second call frees
+        /// nothing.
+        /// </summary>
+        unsafe protected void FinalActions()
+        {
+            if (_pEditor != null)
+            {
+                NativeModule.DeleteVBADataEditor(_pEditor, 1u);
+                _pEditor = null;
+            }
         }
 
         /// <summary>
