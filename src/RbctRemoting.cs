@@ -41,7 +41,9 @@ public class RbctRemoting
 
        _pChannel = new IpcChannel("RbctDNetServer");
        ChannelServices.RegisterChannel(_pChannel, false);
-       RemotingConfiguration.RegisterWellKnownServiceType(typeof(RbctDNetServer.RbctDotCad), "RbctDotCad", WellKnownObjectMode.Singleton);
+       // The published type outlives Unregister, so registering again only opens the channel.
+       if (RemotingServices.GetServerTypeForUri("RbctDotCad") == null)
+           RemotingConfiguration.RegisterWellKnownServiceType(typeof(RbctDNetServer.RbctDotCad), "RbctDotCad", WellKnownObjectMode.Singleton);
        return 0;
    }
 

@@ -57,8 +57,14 @@ namespace Autodesk.REX.Common
     {
         public string State { get; private set; } = "Idle";
 
+        /// <summary>
+        /// How often it was asked to run.
+        /// </summary>
+        public int Runs { get; private set; }
+
         public void RunCmd()
         {
+            Runs++;
             State = "Running";
         }
 
