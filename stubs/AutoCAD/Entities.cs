@@ -773,7 +773,7 @@ namespace Autodesk.AutoCAD.Interop.Common
         public object Normal { get => N.Clone(); set => N = Geo.Unit(Geo.P(value)); }
 
         /// <summary>Copies of the block's entities placed by this insert, added to the owner.</summary>
-        public object Explode() { return Placed().Select(e => Owner != null ? Owner.Append(e) : e).ToArray(); }
+        public object Explode() { return Placed().Select(e => (object)(Owner != null ? Owner.Append(e) : e)).ToArray(); }
 
         internal override Geometry Geom(bool extend) { return Geo.F.BuildGeometry(Placed().Select(e => e.Geom(false)).ToList()); }
 
