@@ -35,15 +35,16 @@ public static unsafe class NativeModule
         return p;
     }
 
-    /// <summary>Destroys the object; flag 1u also frees its memory.</summary>
+    /// <summary>Destroys the object; flag 1u also frees its memory. A second delete is counted but frees nothing.</summary>
     static void Delete(void* p, uint flags)
     {
+        bool alive;
         lock (Objects)
         {
-            Objects.Remove((IntPtr)p);
+            alive = Objects.Remove((IntPtr)p);
             DeleteCount++;
         }
-        if ((flags & 1u) != 0)
+        if (alive && (flags & 1u) != 0)
             Marshal.FreeHGlobal((IntPtr)p);
     }
 
