@@ -58,6 +58,7 @@ public class StartTests : IDisposable
         return output.ToString();
     }
 
+#pragma warning disable xUnit1013
     [CommandMethod("TESTFAIL")]
     public static void Fail()
     {
@@ -69,6 +70,7 @@ public class StartTests : IDisposable
     {
         new RbctDotCad().GetAutoCAD().ActiveDocument.Utility.GetString(0, "Anything: ");
     }
+#pragma warning restore xUnit1013
 
     [Fact]
     public void ClientReachesTheServerOverIpcUntilTerminate()
