@@ -66,7 +66,7 @@ namespace Autodesk.AutoCAD.Interop.Common
 
         public AcadBlockReference InsertBlock(object insertionPoint, string name, double xScale, double yScale, double zScale, double rotation, object password)
         {
-            var block = Doc.Blocks.Items.Cast<AcadBlock>().FirstOrDefault(b => string.Equals(b.Name, name, StringComparison.OrdinalIgnoreCase))
+            var block = Doc.Blocks.Items.FirstOrDefault(b => string.Equals(b.Name, name, StringComparison.OrdinalIgnoreCase))
                 ?? throw new ArgumentException("No block named " + name);
             return New(new AcadBlockReference(Geo.P(insertionPoint), block, xScale, yScale, zScale, rotation));
         }
@@ -94,39 +94,44 @@ namespace Autodesk.AutoCAD.Interop.Common
     }
 
     /// <summary>A named collection of the drawing, enumerable over its records.</summary>
-    public class AcadBlocks : AcadObject, IEnumerable
+    public class AcadTable<T> : AcadObject, IEnumerable
     {
-        internal readonly List<object> Items = new List<object>();
+        internal readonly List<T> Items = new List<T>();
 
+        internal AcadTable(string objectName, AcadDocument doc) : base(objectName, doc)
+        {
+        }
+
+        public IEnumerator GetEnumerator() { return Items.GetEnumerator(); }
+
+        internal T Added(T item)
+        {
+            Items.Add(item);
+            return item;
+        }
+    }
+
+    public class AcadBlocks : AcadTable<AcadBlock>
+    {
         internal AcadBlocks(AcadDocument doc) : base("AcDbBlockTable", doc)
         {
         }
 
-        public IEnumerator GetEnumerator() { return Items.GetEnumerator(); }
-
         public AcadBlock Add(object insertionPoint, string name)
         {
-            var b = new AcadBlock(Doc, name, Geo.P(insertionPoint));
-            Items.Add(b);
-            return b;
+            return Added(new AcadBlock(Doc, name, Geo.P(insertionPoint)));
         }
     }
 
-    public class AcadGroups : AcadObject, IEnumerable
+    public class AcadGroups : AcadTable<AcadGroup>
     {
-        internal readonly List<AcadGroup> Items = new List<AcadGroup>();
-
         internal AcadGroups(AcadDocument doc) : base("AcDbDictionary", doc)
         {
         }
 
-        public IEnumerator GetEnumerator() { return Items.GetEnumerator(); }
-
         public AcadGroup Add(string name)
         {
-            var g = new AcadGroup(this, name);
-            Items.Add(g);
-            return g;
+            return Added(new AcadGroup(this, name));
         }
     }
 
@@ -168,21 +173,15 @@ namespace Autodesk.AutoCAD.Interop.Common
         }
     }
 
-    public class AcadDimStyles : AcadObject, IEnumerable
+    public class AcadDimStyles : AcadTable<AcadDimStyle>
     {
-        internal readonly List<AcadDimStyle> Items = new List<AcadDimStyle>();
-
         internal AcadDimStyles(AcadDocument doc) : base("AcDbDimStyleTable", doc)
         {
         }
 
-        public IEnumerator GetEnumerator() { return Items.GetEnumerator(); }
-
         public AcadDimStyle Add(string name)
         {
-            var s = new AcadDimStyle(Doc, name);
-            Items.Add(s);
-            return s;
+            return Added(new AcadDimStyle(Doc, name));
         }
     }
 
@@ -196,21 +195,15 @@ namespace Autodesk.AutoCAD.Interop.Common
         public string Name { get; set; }
     }
 
-    public class AcadTextStyles : AcadObject, IEnumerable
+    public class AcadTextStyles : AcadTable<AcadTextStyle>
     {
-        internal readonly List<AcadTextStyle> Items = new List<AcadTextStyle>();
-
         internal AcadTextStyles(AcadDocument doc) : base("AcDbTextStyleTable", doc)
         {
         }
 
-        public IEnumerator GetEnumerator() { return Items.GetEnumerator(); }
-
         public AcadTextStyle Add(string name)
         {
-            var s = new AcadTextStyle(Doc, name);
-            Items.Add(s);
-            return s;
+            return Added(new AcadTextStyle(Doc, name));
         }
     }
 
@@ -238,23 +231,17 @@ namespace Autodesk.AutoCAD.Interop.Common
         }
     }
 
-    public class AcadUCSs : AcadObject, IEnumerable
+    public class AcadUCSs : AcadTable<AcadUCS>
     {
-        internal readonly List<AcadUCS> Items = new List<AcadUCS>();
-
         internal AcadUCSs(AcadDocument doc) : base("AcDbUCSTable", doc)
         {
         }
-
-        public IEnumerator GetEnumerator() { return Items.GetEnumerator(); }
 
         /// <summary>The axes point from the origin to the two given points.</summary>
         public AcadUCS Add(object origin, object xAxisPoint, object yAxisPoint, string name)
         {
             var o = Geo.P(origin);
-            var u = new AcadUCS(Doc, name, o, Geo.Unit(Geo.Sub(Geo.P(xAxisPoint), o)), Geo.Unit(Geo.Sub(Geo.P(yAxisPoint), o)));
-            Items.Add(u);
-            return u;
+            return Added(new AcadUCS(Doc, name, o, Geo.Unit(Geo.Sub(Geo.P(xAxisPoint), o)), Geo.Unit(Geo.Sub(Geo.P(yAxisPoint), o))));
         }
     }
 
@@ -291,21 +278,15 @@ namespace Autodesk.AutoCAD.Interop.Common
         }
     }
 
-    public class AcadLayouts : AcadObject, IEnumerable
+    public class AcadLayouts : AcadTable<AcadLayout>
     {
-        internal readonly List<AcadLayout> Items = new List<AcadLayout>();
-
         internal AcadLayouts(AcadDocument doc) : base("AcDbDictionary", doc)
         {
         }
 
-        public IEnumerator GetEnumerator() { return Items.GetEnumerator(); }
-
         public AcadLayout Add(string name)
         {
-            var l = new AcadLayout(Doc, name);
-            Items.Add(l);
-            return l;
+            return Added(new AcadLayout(Doc, name));
         }
     }
 
@@ -354,21 +335,15 @@ namespace Autodesk.AutoCAD.Interop.Common
         }
     }
 
-    public class AcadLineTypes : AcadObject, IEnumerable
+    public class AcadLineTypes : AcadTable<AcadLineType>
     {
-        internal readonly List<AcadLineType> Items = new List<AcadLineType>();
-
         internal AcadLineTypes(AcadDocument doc) : base("AcDbLinetypeTable", doc)
         {
         }
 
-        public IEnumerator GetEnumerator() { return Items.GetEnumerator(); }
-
         public AcadLineType Add(string name)
         {
-            var l = new AcadLineType(Doc, name);
-            Items.Add(l);
-            return l;
+            return Added(new AcadLineType(Doc, name));
         }
 
         /// <summary>Adds the named linetype; the file is only recorded.</summary>

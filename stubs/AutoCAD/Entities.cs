@@ -805,76 +805,64 @@ namespace Autodesk.AutoCAD.Interop.Common
         }
     }
 
-    public class AcadDimAligned : AcadEntity
+    /// <summary>The text settings that every dimension has.</summary>
+    public class AcadDimension : AcadEntity
     {
-        internal AcadDimAligned(object ext1, object ext2, object text) : base("AcDbAlignedDimension")
+        internal AcadDimension(string objectName, params object[] points) : base(objectName)
         {
-            P.AddRange(new[] { ext1, ext2, text }.Select(Geo.P));
+            P.AddRange(points.Select(Geo.P));
+        }
+
+        public string TextOverride { get; set; } = "";
+        public AcDimTextMovement TextMovement { internal get; set; }
+        public double TextHeight { get; set; } = 2.5;
+        public double TextGap { get; set; } = 0.625;
+    }
+
+    /// <summary>A dimension of a circle or arc: two points and a leader that scales with it.</summary>
+    public class AcadDimLeader : AcadDimension
+    {
+        internal double leader;
+
+        internal AcadDimLeader(string objectName, object first, object second, double leaderLength) : base(objectName, first, second)
+        {
+            leader = leaderLength;
+        }
+
+        internal override void Xf(double[,] m)
+        {
+            base.Xf(m);
+            leader *= Geo.ScaleOf(m);
+        }
+    }
+
+    public class AcadDimAligned : AcadDimension
+    {
+        internal AcadDimAligned(object ext1, object ext2, object text) : base("AcDbAlignedDimension", ext1, ext2, text)
+        {
         }
 
         public double LinearScaleFactor { get; set; } = 1;
-        public string TextOverride { get; set; } = "";
-        public AcDimTextMovement TextMovement { internal get; set; }
-        public double TextHeight { get; set; } = 2.5;
-        public double TextGap { get; set; } = 0.625;
     }
 
-    public class AcadDimAngular : AcadEntity, IAcadDimAngular
+    public class AcadDimAngular : AcadDimension, IAcadDimAngular
     {
-        internal AcadDimAngular(object vertex, object first, object second, object text) : base("AcDb3PointAngularDimension")
+        internal AcadDimAngular(object vertex, object first, object second, object text) : base("AcDb3PointAngularDimension", vertex, first, second, text)
         {
-            P.AddRange(new[] { vertex, first, second, text }.Select(Geo.P));
-        }
-
-        public string TextOverride { get; set; } = "";
-        public AcDimTextMovement TextMovement { internal get; set; }
-        public double TextHeight { get; set; } = 2.5;
-        public double TextGap { get; set; } = 0.625;
-    }
-
-    public class AcadDimDiametric : AcadEntity, IAcadDimDiametric
-    {
-        internal double leader;
-
-        internal AcadDimDiametric(object chord, object farChord, double leaderLength) : base("AcDbDiametricDimension")
-        {
-            P.Add(Geo.P(chord));
-            P.Add(Geo.P(farChord));
-            leader = leaderLength;
-        }
-
-        public string TextOverride { get; set; } = "";
-        public AcDimTextMovement TextMovement { internal get; set; }
-        public double TextHeight { get; set; } = 2.5;
-        public double TextGap { get; set; } = 0.625;
-
-        internal override void Xf(double[,] m)
-        {
-            base.Xf(m);
-            leader *= Geo.ScaleOf(m);
         }
     }
 
-    public class AcadDimRadial : AcadEntity, IAcadDimRadial
+    public class AcadDimDiametric : AcadDimLeader, IAcadDimDiametric
     {
-        internal double leader;
-
-        internal AcadDimRadial(object center, object chord, double leaderLength) : base("AcDbRadialDimension")
+        internal AcadDimDiametric(object chord, object farChord, double leaderLength) : base("AcDbDiametricDimension", chord, farChord, leaderLength)
         {
-            P.Add(Geo.P(center));
-            P.Add(Geo.P(chord));
-            leader = leaderLength;
         }
+    }
 
-        public string TextOverride { get; set; } = "";
-        public AcDimTextMovement TextMovement { internal get; set; }
-        public double TextHeight { get; set; } = 2.5;
-        public double TextGap { get; set; } = 0.625;
-
-        internal override void Xf(double[,] m)
+    public class AcadDimRadial : AcadDimLeader, IAcadDimRadial
+    {
+        internal AcadDimRadial(object center, object chord, double leaderLength) : base("AcDbRadialDimension", center, chord, leaderLength)
         {
-            base.Xf(m);
-            leader *= Geo.ScaleOf(m);
         }
     }
 }
