@@ -319,7 +319,8 @@ public class DrawingTests
         double w = 0, h = 0, num = 0, den = 0;
         layout.GetPaperSize(ref w, ref h);
         layout.GetCustomScale(ref num, ref den);
-        Assert.Equal(297 / 25.4, w, 9);
+        Assert.Equal(420 / 25.4, w, 9);
+        Assert.Equal(297 / 25.4, h, 9);
         Assert.Equal((1.0, 50.0, "A3"), (num, den, layout.CanonicalMediaName));
 
         IRbctDotAcadLineTypes lineTypes = doc.LineTypes;

@@ -10,6 +10,8 @@ using Autodesk.REX.Common;
 using RbctDNetServer;
 using Xunit;
 
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 /// <summary>
 /// The start as the host joins it: loaded through its ExtensionApplication attribute,
 /// initialized for each test and terminated after it.

@@ -3,7 +3,9 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
+using System.Text.RegularExpressions;
 using Autodesk.AutoCAD.Interop;
 using NetTopologySuite.Geometries;
 
@@ -321,11 +323,35 @@ namespace Autodesk.AutoCAD.Interop.Common
             denominator = this.denominator;
         }
 
+        /// <summary>
+        /// Size of the media in the paper units: from a name that carries it as W_x_H_MM or
+        /// W_x_H_Inches, else the ISO A size of the name (landscape); 0 x 0 for other names.
+        /// </summary>
         public void GetPaperSize(out double width, out double height)
         {
             double f = PaperUnits == AcPlotPaperUnits.Inches ? 1 / 25.4 : 1;
-            width = 297 * f;
-            height = 210 * f;
+            width = height = 0;
+            var size = Regex.Match(CanonicalMediaName, @"(\d+(?:\.\d+)?)_x_(\d+(?:\.\d+)?)_(MM|Inches)");
+            var iso = Regex.Match(CanonicalMediaName, @"^A(\d+)$");
+            if (size.Success)
+            {
+                f *= size.Groups[3].Value == "MM" ? 1 : 25.4;
+                width = double.Parse(size.Groups[1].Value, CultureInfo.InvariantCulture);
+                height = double.Parse(size.Groups[2].Value, CultureInfo.InvariantCulture);
+            }
+            else if (iso.Success)
+            {
+                width = 1189;
+                height = 841;
+                for (int i = int.Parse(iso.Groups[1].Value); i > 0; i--)
+                {
+                    double half = Math.Floor(width / 2);
+                    width = height;
+                    height = half;
+                }
+            }
+            width *= f;
+            height *= f;
         }
 
         public void GetPaperMargins(out object lowerLeft, out object upperRight)

@@ -536,11 +536,23 @@ namespace Autodesk.AutoCAD.Interop.Common
             return Geo.F.CreatePolygon(pts.Select(p => Geo.C(Geo.X(m, Geo.Add(c, p)))).ToArray());
         }
 
+        /// <summary>
+        /// A mirror keeps the text readable: the box is the mirror image, read from its other end
+        /// when the mirror reverses the text, from its other side when it turns it upside down.
+        /// </summary>
         internal override void Xf(double[,] m)
         {
-            var d = Geo.X(m, Geo.V(Math.Cos(Rotation), Math.Sin(Rotation), 0), 0);
+            var dir = Geo.V(Math.Cos(Rotation), Math.Sin(Rotation), 0);
+            var d = Geo.X(m, dir, 0);
+            var u = Geo.X(m, Geo.V(-dir[1], dir[0], 0), 0);
             base.Xf(m);
             height *= Geo.ScaleOf(m);
+            if (d[0] * u[1] - d[1] * u[0] < 0)
+            {
+                bool reversed = d[0] * dir[0] + d[1] * dir[1] < 0;
+                P[0] = Geo.Add(P[0], reversed ? d : u, reversed ? 0.8 * height * text.Length / Geo.Len(d) : height / Geo.Len(u));
+                d = reversed ? Geo.Sub(Geo.V(0, 0, 0), d) : d;
+            }
             Rotation = Geo.Norm(Math.Atan2(d[1], d[0]));
         }
     }

@@ -4,6 +4,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using NetTopologySuite.Geometries;
+using NetTopologySuite.Operation.OverlayNG;
 using NetTopologySuite.Operation.Polygonize;
 
 namespace Autodesk.AutoCAD.Interop.Common
@@ -13,7 +14,7 @@ namespace Autodesk.AutoCAD.Interop.Common
         internal static readonly GeometryFactory F = new GeometryFactory();
         /// <summary>Half length used for infinite lines (rays, xlines, extended lines).</summary>
         internal const double Big = 1e7;
-        const int CircleSegments = 64;
+        const int CircleSegments = 8192;
 
         // ---- points ----
         internal static double[] P(object o)
@@ -220,10 +221,10 @@ namespace Autodesk.AutoCAD.Interop.Common
             return Math.Abs(a);
         }
 
-        /// <summary>Closed areas formed by the given curves.</summary>
+        /// <summary>Closed areas formed by the given curves, their ends joined within 1e-9.</summary>
         internal static List<Polygon> Polygonize(IEnumerable<Geometry> curves)
         {
-            var noded = F.BuildGeometry(curves.Select(Boundary).ToList()).Union();
+            var noded = UnaryUnionNG.Union(F.BuildGeometry(curves.Select(Boundary).ToList()), new PrecisionModel(1e9));
             var pz = new Polygonizer();
             pz.Add(noded);
             return pz.GetPolygons().Cast<Polygon>().ToList();
