@@ -526,10 +526,13 @@ namespace Autodesk.AutoCAD.Interop.Common
         public double Rotation { get; set; }
         public double ObliqueAngle { get; set; }
 
-        /// <summary>A box of the text height and a width of 0.8 height per character, at the rotation.</summary>
+        /// <summary>Width of the text's box: 0.8 height per character.</summary>
+        double Width => 0.8 * height * text.Length;
+
+        /// <summary>A box of the text height and its width, at the rotation.</summary>
         internal override Geometry Geom(bool extend)
         {
-            double w = 0.8 * height * text.Length;
+            double w = Width;
             var c = P[0];
             var pts = new[] { Geo.V(0, 0, 0), Geo.V(w, 0, 0), Geo.V(w, height, 0), Geo.V(0, height, 0), Geo.V(0, 0, 0) };
             var m = Geo.Rotate(c, Geo.V(0, 0, 1), Rotation);
@@ -545,12 +548,13 @@ namespace Autodesk.AutoCAD.Interop.Common
             var dir = Geo.V(Math.Cos(Rotation), Math.Sin(Rotation), 0);
             var d = Geo.X(m, dir, 0);
             var u = Geo.X(m, Geo.V(-dir[1], dir[0], 0), 0);
+            double w = Width, h = height;
             base.Xf(m);
             height *= Geo.ScaleOf(m);
             if (d[0] * u[1] - d[1] * u[0] < 0)
             {
                 bool reversed = d[0] * dir[0] + d[1] * dir[1] < 0;
-                P[0] = Geo.Add(P[0], reversed ? d : u, reversed ? 0.8 * height * text.Length / Geo.Len(d) : height / Geo.Len(u));
+                P[0] = Geo.Add(P[0], reversed ? d : u, reversed ? w : h);
                 d = reversed ? Geo.Sub(Geo.V(0, 0, 0), d) : d;
             }
             Rotation = Geo.Norm(Math.Atan2(d[1], d[0]));
