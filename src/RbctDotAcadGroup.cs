@@ -72,9 +72,9 @@ namespace RbctDNetServer
 		}
 		public virtual void Delete()
 		{
-			// The snapshot is not cleared, so Count and Item still report the old members after
-			// the group is deleted.
+			// The snapshot is cleared with the group, so Count is 0 after the delete.
 			_acadGroup.Delete();
+			_items.Clear();
 		}
 
 		public virtual String Name

@@ -109,12 +109,12 @@ public class RbctDotAcadSelectionSet : System.MarshalByRefObject, IRbctDotAcadSe
     }
 
     /// <summary>
-    /// The cache is not cleared here, so Count and Item still return the entities held before the
-    /// delete.
+    /// The cache is cleared with the set, so Count is 0 after the delete.
     /// </summary>
     public virtual void Delete()
     {
         _acadSelectionSet.Delete();
+        _items.Clear();
     }
 
     public virtual string Name

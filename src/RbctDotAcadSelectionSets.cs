@@ -54,8 +54,8 @@ public class RbctDotAcadSelectionSets : System.MarshalByRefObject, IRbctDotAcadS
     }
 
     /// <summary>
-    /// The returned wrapper is a new one, separate from the one ResetItems just put in _items for
-    /// the same set, so the two caches can drift apart.
+    /// The returned wrapper is the one ResetItems just put in _items for the new set, so the
+    /// collection and the caller share one cache.
     /// </summary>
     public virtual IRbctDotAcadSelectionSet Add(string name)
     {
@@ -64,7 +64,7 @@ public class RbctDotAcadSelectionSets : System.MarshalByRefObject, IRbctDotAcadS
 
         // Re-reading the collection after the add makes Count include the new set.
         this.ResetItems();
-        IRbctDotAcadSelectionSet newSelectionSet = new RbctDotAcadSelectionSet(rbctDotAcadSelectionSet);
+        IRbctDotAcadSelectionSet newSelectionSet = _items.Find(s => ((RbctDotAcadSelectionSet)s)._acadSelectionSet == rbctDotAcadSelectionSet);
         return newSelectionSet;
     }
 

@@ -380,7 +380,7 @@ namespace RbctDNetServer
 			int n = wArray.GetLength(0);
 			IAcadEntity[] wAcadObjs = new IAcadEntity[n];
 			for( int i = 0; i < n; i++ ) {
-				Object wRbctDotObj = wArray.GetValue(i);
+				Object wRbctDotObj = wArray.GetValue(wArray.GetLowerBound(0) + i);
 				IAcadEntity wAcadObj = RbctDotAcadTool.GetAcadEntity(wRbctDotObj);
 				// Non-entity elements arrive here as null slots rather than raising an error.
 				wAcadObjs.SetValue( wAcadObj, i );

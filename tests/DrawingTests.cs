@@ -344,9 +344,11 @@ public class DrawingTests
         IRbctDotAcadCircle inside1 = ms.AddCircle(P(x + 50, 50), 1);
         IRbctDotAcadLine inside2 = ms.AddLine(P(x + 52, 50), P(x + 54, 50));
         IRbctDotAcadLine outside = ms.AddLine(P(x + 50, 60), P(x + 70, 60));
-        IRbctDotAcadSelectionSet set = doc.SelectionSets.Add("S" + g);
+        IRbctDotAcadSelectionSets sets = doc.SelectionSets;
+        IRbctDotAcadSelectionSet set = sets.Add("S" + g);
         set.Select(eRBCT_ACSELECT.eRbctWindow, P(x + 45, 45), P(x + 55, 55), null, null);
         Assert.Equal(2, set.Count);
+        Assert.Equal(2, sets.Cast<IRbctDotAcadSelectionSet>().Single(s => s.Name == "S" + g).Count);
         Assert.Equal(new[] { inside1.Handle, inside2.Handle }, set.Cast<IRbctDotAcadEntity>().Select(e => e.Handle));
         Assert.Equal(inside2.Handle, set.Item(1).Handle);
         set.Highlight(true);
@@ -478,6 +480,10 @@ public class DrawingTests
 
         IAcadEntity[] entities = Assert.IsType<IAcadEntity[]>(RbctDotAcadTool.CreateAcadEntityArray(new object[] { arcW, layoutW, "x" }));
         Assert.Equal(new IAcadEntity[] { arc, null, null }, entities);
+        Array oneBased = Array.CreateInstance(typeof(object), new[] { 2 }, new[] { 1 });
+        oneBased.SetValue(layoutW, 1);
+        oneBased.SetValue(arcW, 2);
+        Assert.Equal(new IAcadEntity[] { null, arc }, RbctDotAcadTool.CreateAcadEntityArray(oneBased));
     }
 
     [Fact]
