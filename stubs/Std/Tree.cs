@@ -1,4 +1,4 @@
-// Stand-in of the C++ standard library's map/tree internals that the decompiled code uses: the tree helpers.
+// Stand-in of the C++ standard library's map/tree internals that Module1 uses: the tree helpers.
 using System;
 using System.Runtime.InteropServices;
 using Autodesk.ASD.Root;
@@ -6,7 +6,7 @@ using Autodesk.ASD.Root;
 namespace std
 {
     /// <summary>
-    /// The tree helpers Module1.2.cs calls unqualified (imported there with <c>using static</c>).
+    /// The tree helpers Module1.Tree.cs calls unqualified (imported there with <c>using static</c>).
     /// All six node, tree and iterator families share one layout, so the walks are written once
     /// on the int-keyed family (iy, kd._Node, iy.const_iterator) and the others cast to it.
     /// </summary>

@@ -1,4 +1,4 @@
-// Stand-in of the C++ standard library's map/tree internals that the decompiled code uses: the types.
+// Stand-in of the C++ standard library's map/tree internals that Module1 uses: the types.
 using Autodesk.ASD.Root;
 
 namespace std
@@ -265,7 +265,7 @@ namespace std
     public struct nt { }
 }
 
-// Allocator and handle views of the decompiled code, global and used only through pointers.
+// Allocator and handle views of Module1, global and used only through pointers.
 public struct NativeIteratorBase { }
 public struct NativeAllocatorBase { }
 public struct NativeHandleA { }
