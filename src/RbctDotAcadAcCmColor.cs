@@ -90,15 +90,4 @@ namespace RbctDNetServer
 		public AcadAcCmColor _acadAcCmColor; // 実際の COM インターフェースオブジェクト
 	}
 
-	/// RbctDotAcGeService
-	public class RbctDotAcGeService : System.MarshalByRefObject,
-		Autodesk.ASD.Root.IRbctDotAcGeService
-	{
-		// Constructor.
-		public RbctDotAcGeService()
-		{
-		}
-
-	}
-
 } // RbctDNetServer

@@ -1,0 +1,416 @@
+using System;
+using System.Runtime.InteropServices;
+using Autodesk.ASD.Root;
+using AcadApp = Autodesk.AutoCAD.Interop.AcadApplication;
+
+namespace RbctDNetServer
+{
+    #region Class RbctDotAcadText
+    /// <summary>
+    /// the RbctDotAcadText
+    /// </summary>
+    public class RbctDotAcadText : MarshalByRefObject, IRbctDotAcadText
+    {
+        /// <summary>
+        /// The wrapped COM text entity. As with the other wrappers, every member forwards to it
+        /// through IAcadText.
+        /// </summary>
+        public Autodesk.AutoCAD.Interop.Common.AcadText
+                  _acadEnt;
+
+        /// <summary>
+        /// The reference is stored without a null check.
+        /// </summary>
+        public RbctDotAcadText(Autodesk.AutoCAD.Interop.Common.AcadText acadEnt)
+        {
+            _acadEnt = acadEnt;
+        }
+
+        /// <summary>
+        /// the Alignment of the AutoCAD Object.
+        /// </summary>
+        public virtual eRBCT_ACALIGMENT Alignment
+        {
+            // Alignment is write-only here. The value is cast by number to AcAlignment, so
+            // eRBCT_ACALIGMENT must keep matching values.
+            set
+            {
+                ((Autodesk.AutoCAD.Interop.Common.IAcadText)_acadEnt).Alignment = 
+                    (Autodesk.AutoCAD.Interop.Common.AcAlignment)value;
+            }
+        }
+
+        /// <summary>
+        /// the TextAlignmentPoint of the AutoCAD Object.
+        /// </summary>
+        public virtual System.Object TextAlignmentPoint
+        {
+            get
+            {
+                System.Object result;
+                // The alignment point is passed through as an untyped object both ways. Its shape
+                // is whatever COM uses for points.
+                result = ((Autodesk.AutoCAD.Interop.Common.IAcadText)_acadEnt
+                    ).TextAlignmentPoint;
+                return result;
+            }
+            set
+            {
+                ((Autodesk.AutoCAD.Interop.Common.IAcadText)_acadEnt).TextAlignmentPoint
+                     = value;
+            }
+        }
+        /// <summary>
+        /// the StyleName of the AutoCAD Object.
+        /// </summary>
+        public virtual System.String StyleName
+        {
+            get
+            {
+                System.String result;
+                result = ((Autodesk.AutoCAD.Interop.Common.IAcadText)_acadEnt).StyleName;
+                return result;
+            }
+            set
+            {
+                ((Autodesk.AutoCAD.Interop.Common.IAcadText)_acadEnt).StyleName = value;
+            }
+        }
+        /// <summary>
+        /// the Rotation of the AutoCAD Object.
+        /// </summary>
+        public virtual System.Double Rotation
+        {
+            get
+            {
+                System.Double result;
+                result = ((Autodesk.AutoCAD.Interop.Common.IAcadText)_acadEnt).Rotation;
+                return result;
+            }
+            set
+            {
+                ((Autodesk.AutoCAD.Interop.Common.IAcadText)_acadEnt).Rotation = value;
+            }
+        }
+        /// <summary>
+        /// the ObliqueAngle of the AutoCAD Object.
+        /// </summary>
+        public virtual System.Double ObliqueAngle
+        {
+            get
+            {
+                System.Double result;
+                result = ((Autodesk.AutoCAD.Interop.Common.IAcadText)_acadEnt).ObliqueAngle;
+                return result;
+            }
+            set
+            {
+                ((Autodesk.AutoCAD.Interop.Common.IAcadText)_acadEnt).ObliqueAngle =
+                     value;
+            }
+        }
+        /// <summary>
+        /// the Linetype of the AutoCAD Object.
+        /// </summary>
+        public virtual System.String Linetype
+        {
+            get
+            {
+                System.String result;
+                result = ((Autodesk.AutoCAD.Interop.Common.IAcadText)_acadEnt).Linetype;
+                return result;
+            }
+            set
+            {
+                ((Autodesk.AutoCAD.Interop.Common.IAcadText)_acadEnt).Linetype = value;
+            }
+        }
+        /// <summary>
+        /// the Color of the AutoCAD Object.
+        /// </summary>
+        public virtual eRBCT_ACADCOLOR Color
+        {
+            set
+            {
+                ((Autodesk.AutoCAD.Interop.Common.IAcadText)_acadEnt).color = (Autodesk.AutoCAD.Interop.Common.AcColor
+                    )value;
+            }
+        }
+        /// <summary>
+        /// the Layer of the AutoCAD Object.
+        /// </summary>
+        public virtual System.String Layer
+        {
+            get
+            {
+                System.String result;
+                result = ((Autodesk.AutoCAD.Interop.Common.IAcadText)_acadEnt).Layer;
+                return result;
+            }
+            set
+            {
+                ((Autodesk.AutoCAD.Interop.Common.IAcadText)_acadEnt).Layer = value;
+            }
+        }
+        /// <summary>
+        /// the Update function of the AutoCAD Object.
+        /// </summary>
+        public virtual void Update()
+        {
+            (((Autodesk.AutoCAD.Interop.Common.IAcadText)_acadEnt)).Update(
+               );
+        }
+        /// <summary>
+        /// the IntersectWith function of the AutoCAD Object.
+        /// </summary>
+        /// <param name="obj">the obj.</param>
+        /// <param name="option">the option.</param>
+        public virtual Object IntersectWith
+            (
+            IRbctDotAcadObject obj, eRBCT_ACEXTENDOPTION option)
+        {
+            object object1 = null;
+            // The other object is unwrapped to its COM entity first, because the COM call cannot
+            // take the wrapper.
+            object1 = RbctDotAcadTool.GetAcadObject(obj);
+            Object result;
+            // The intersection result is returned as COM produced it, without wrapping.
+            result = ((Autodesk.AutoCAD.Interop.Common.IAcadText)_acadEnt).IntersectWith
+                (object1, (Autodesk.AutoCAD.Interop.Common.AcExtendOption)(option));
+            return result;
+        }
+        /// <summary>
+        /// the Delete function of the AutoCAD Object.
+        /// </summary>
+        public virtual void Delete()
+        {
+            (((Autodesk.AutoCAD.Interop.Common.IAcadText)_acadEnt)).Delete(
+               );
+        }
+        /// <summary>
+        /// the Highlight function of the AutoCAD Object.
+        /// </summary>
+        /// <param name="highlightFlag">the highlightFlag.</param>
+        public virtual void Highlight
+            ([MarshalAs(UnmanagedType.U1)]bool highlightFlag)
+        {
+            (((Autodesk.AutoCAD.Interop.Common.IAcadText)_acadEnt)).Highlight(
+                highlightFlag);
+        }
+        /// <summary>
+        /// the Move function of the AutoCAD Object.
+        /// </summary>
+        /// <param name="fromPoint">the fromPoint.</param>
+        /// <param name="toPoint">the toPoint.</param>
+        public virtual void Move(object fromPoint, object toPoint)
+        {
+            (((Autodesk.AutoCAD.Interop.Common.IAcadText)_acadEnt)).Move(fromPoint, 
+                toPoint);
+        }
+        /// <summary>
+        /// the GetBoundingBox function of the AutoCAD Object.
+        /// </summary>
+        /// <param name="pMinPoint">the pMinPoint.</param>
+        /// <param name="pMaxPoint">the pMaxPoint.</param>
+        public virtual void GetBoundingBox(ref object pMinPoint, ref object pMaxPoint)
+        {
+            (((Autodesk.AutoCAD.Interop.Common.IAcadText)_acadEnt)).GetBoundingBox
+                (out pMinPoint, out pMaxPoint);
+        }
+        /// <summary>
+        /// the LinetypeScale of the AutoCAD Object.
+        /// </summary>
+        public virtual System.Double LinetypeScale
+        {
+            get
+            {
+                System.Double result;
+                result = ((Autodesk.AutoCAD.Interop.Common.IAcadText)_acadEnt).LinetypeScale;
+                return result;
+            }
+            set
+            {
+                ((Autodesk.AutoCAD.Interop.Common.IAcadText)_acadEnt).LinetypeScale 
+                    = value;
+            }
+        }
+        /// <summary>
+        /// the Copy function of the AutoCAD Object.
+        /// </summary>
+        public virtual IRbctDotAcadObject Copy()
+        {
+            IRbctDotAcadObject result;
+            result = null;
+            object object2;
+            object2 = null;
+            // The copy is a new entity in the drawing. It is wrapped before being returned to the
+            // remote caller.
+            object2 = ((Autodesk.AutoCAD.Interop.Common.IAcadText)_acadEnt).Copy
+                (
+                );
+            result = RbctDotAcadTool.CreateRbctDotObject(object2);
+            return result;
+        }
+        /// <summary>
+        /// the Rotate function of the AutoCAD Object.
+        /// </summary>
+        /// <param name="basePoint">the basePoint.</param>
+        /// <param name="rotationAngle">the rotationAngle.</param>
+        public virtual void Rotate(object basePoint, System.Double rotationAngle)
+        {
+            (((Autodesk.AutoCAD.Interop.Common.IAcadText)_acadEnt)).Rotate(basePoint, 
+                rotationAngle);
+        }
+        /// <summary>
+        /// the Rotate3D function of the AutoCAD Object.
+        /// </summary>
+        /// <param name="point1">the point1.</param>
+        /// <param name="point2">the point2.</param>
+        /// <param name="rotationAngle">the rotationAngle.</param>
+        public virtual void Rotate3D
+            (
+            object point1, object point2, System.Double rotationAngle)
+        {
+            (((Autodesk.AutoCAD.Interop.Common.IAcadText)_acadEnt)).Rotate3D(point1, 
+                point2, rotationAngle);
+        }
+        /// <summary>
+        /// the Mirror function of the AutoCAD Object.
+        /// </summary>
+        /// <param name="point1">the point1.</param>
+        /// <param name="point2">the point2.</param>
+        public virtual IRbctDotAcadObject Mirror(object point1, object point2)
+        {
+            IRbctDotAcadObject result;
+            result = null;
+            object object2;
+            object2 = null;
+            // Mirror returns a new mirrored text entity, wrapped. This entity itself is not
+            // changed.
+            object2 = ((Autodesk.AutoCAD.Interop.Common.IAcadText)_acadEnt).Mirror
+                (point1, point2);
+            result = RbctDotAcadTool.CreateRbctDotObject(object2);
+            return result;
+        }
+        /// <summary>
+        /// the Mirror3D function of the AutoCAD Object.
+        /// </summary>
+        /// <param name="point1">the point1.</param>
+        /// <param name="point2">the point2.</param>
+        /// <param name="point3">the point3.</param>
+        public virtual IRbctDotAcadObject Mirror3D
+            (
+            object point1, object point2, object point3)
+        {
+            IRbctDotAcadObject result;
+            result = null;
+            object object4;
+            object4 = null;
+            object4 = ((Autodesk.AutoCAD.Interop.Common.IAcadText)_acadEnt).Mirror3D
+                (point1, point2, point3);
+            result = RbctDotAcadTool.CreateRbctDotObject(object4);
+            return result;
+        }
+        /// <summary>
+        /// the ScaleEntity function of the AutoCAD Object.
+        /// </summary>
+        /// <param name="basePoint">the basePoint.</param>
+        /// <param name="scaleFactor">the scaleFactor.</param>
+        public virtual void ScaleEntity
+            (
+            object basePoint, System.Double scaleFactor)
+        {
+            (((Autodesk.AutoCAD.Interop.Common.IAcadText)_acadEnt)).ScaleEntity(
+                basePoint, scaleFactor);
+        }
+        /// <summary>
+        /// the TransformBy function of the AutoCAD Object.
+        /// </summary>
+        /// <param name="transformationMatrix">the transformationMatrix.</param>
+        public virtual void TransformBy(object transformationMatrix)
+        {
+            (((Autodesk.AutoCAD.Interop.Common.IAcadText)_acadEnt)).TransformBy(
+                transformationMatrix);
+        }
+        /// <summary>
+        /// the ArrayRectangular function of the AutoCAD Object.
+        /// </summary>
+        /// <param name="NumberOfRows">the NumberOfRows.</param>
+        /// <param name="NumberOfColumns">the NumberOfColumns.</param>
+        /// <param name="NumberOfLevels">the NumberOfLevels.</param>
+        /// <param name="DistBetweenRows">the DistBetweenRows.</param>
+        /// <param name="DistBetweenCols">the DistBetweenCols.</param>
+        /// <param name="DistBetweenLevels">the DistBetweenLevels.</param>
+        public virtual System.Object ArrayRectangular
+            (
+            System.Int32 NumberOfRows, System.Int32 NumberOfColumns, System.Int32 NumberOfLevels
+            
+            , System.Double DistBetweenRows, System.Double DistBetweenCols
+            , System.Double DistBetweenLevels)
+        {
+            object returnval;
+            returnval = null;
+            // The copies created by the array come back as a COM array.
+            returnval = ((Autodesk.AutoCAD.Interop.Common.IAcadText)_acadEnt
+                ).ArrayRectangular(NumberOfRows, NumberOfColumns, NumberOfLevels, 
+                DistBetweenRows, DistBetweenCols, DistBetweenLevels);
+            // That array is rewritten in place so each COM entity becomes a wrapper object.
+            RbctDotAcadTool.ExchangeAcadObjectToRbctDotObject(ref returnval);
+            object result;
+            result = returnval;
+            return result;
+        }
+        /// <summary>
+        /// the TrueColor of the AutoCAD Object.
+        /// </summary>
+        public virtual IRbctDotAcadAcCmColor TrueColor
+        {
+            get
+            {
+                IRbctDotAcadAcCmColor result;
+                // A new color wrapper is built on every read.
+                result = new RbctDotAcadAcCmColor(((Autodesk.AutoCAD.Interop.Common.IAcadText
+                    )_acadEnt).TrueColor);
+                return result;
+            }
+            set
+            {
+                // The color is applied only when the value is a RbctDotAcadAcCmColor. Any other
+                // value, including null, leaves the color as it was, without an error.
+                RbctDotAcadAcCmColor tempvalue;
+                tempvalue = value as RbctDotAcadAcCmColor;
+                if (tempvalue != null)
+                {
+                    ((Autodesk.AutoCAD.Interop.Common.IAcadText)_acadEnt).TrueColor
+                        = tempvalue._acadAcCmColor;
+                }
+            }
+        }
+        /// <summary>
+        /// the Handle of the AutoCAD Object.
+        /// </summary>
+        public virtual System.String Handle
+        {
+            get
+            {
+                System.String result;
+                result = ((Autodesk.AutoCAD.Interop.Common.IAcadText)_acadEnt).Handle;
+                return result;
+            }
+        }
+        /// <summary>
+        /// the ObjectName of the AutoCAD Object.
+        /// </summary>
+        public virtual System.String ObjectName
+        {
+            get
+            {
+                System.String result;
+                result = ((Autodesk.AutoCAD.Interop.Common.IAcadText)_acadEnt).ObjectName;
+                return result;
+            }
+        }
+    }
+
+    #endregion
+}

@@ -1,0 +1,332 @@
+using System;
+using System.Runtime.InteropServices;
+using Autodesk.ASD.Root;
+using AcadApp = Autodesk.AutoCAD.Interop.AcadApplication;
+
+namespace RbctDNetServer
+{
+    #region Class RbctDotAcadXline
+    /// <summary>
+    /// the RbctDotAcadXline
+    /// </summary>
+    public class RbctDotAcadXline : MarshalByRefObject, IRbctDotAcadXline
+    {
+        /// <summary>
+        /// The wrapped COM construction line. Every member forwards to it through IAcadXline.
+        /// </summary>
+        public Autodesk.AutoCAD.Interop.Common.AcadXline
+                  _acadEnt;
+
+        /// <summary>
+        /// The constructor stores the reference as given, with no null check.
+        /// </summary>
+        public RbctDotAcadXline(Autodesk.AutoCAD.Interop.Common.AcadXline acadEnt)
+        {
+            _acadEnt = acadEnt;
+        }
+
+        /// <summary>
+        /// the Linetype of the AutoCAD Object.
+        /// </summary>
+        public virtual System.String Linetype
+        {
+            get
+            {
+                System.String result;
+                result = ((Autodesk.AutoCAD.Interop.Common.IAcadXline)_acadEnt).Linetype;
+                return result;
+            }
+            set
+            {
+                ((Autodesk.AutoCAD.Interop.Common.IAcadXline)_acadEnt).Linetype = value;
+            }
+        }
+        /// <summary>
+        /// the Color of the AutoCAD Object.
+        /// </summary>
+        public virtual eRBCT_ACADCOLOR Color
+        {
+            // Color is write-only. The enum is cast by number, so its values must match AcColor.
+            set
+            {
+                ((Autodesk.AutoCAD.Interop.Common.IAcadXline)_acadEnt).color = (Autodesk.AutoCAD.Interop.Common.AcColor
+                    )value;
+            }
+        }
+        /// <summary>
+        /// the Layer of the AutoCAD Object.
+        /// </summary>
+        public virtual System.String Layer
+        {
+            get
+            {
+                System.String result;
+                result = ((Autodesk.AutoCAD.Interop.Common.IAcadXline)_acadEnt).Layer;
+                return result;
+            }
+            set
+            {
+                ((Autodesk.AutoCAD.Interop.Common.IAcadXline)_acadEnt).Layer = value;
+            }
+        }
+        /// <summary>
+        /// the Update function of the AutoCAD Object.
+        /// </summary>
+        public virtual void Update()
+        {
+            (((Autodesk.AutoCAD.Interop.Common.IAcadXline)_acadEnt)).Update(
+               );
+        }
+        /// <summary>
+        /// the IntersectWith function of the AutoCAD Object.
+        /// </summary>
+        /// <param name="obj">the obj.</param>
+        /// <param name="option">the option.</param>
+        public virtual Object IntersectWith
+            (
+            IRbctDotAcadObject obj, eRBCT_ACEXTENDOPTION option)
+        {
+            object object1 = null;
+            // The wrapper passed in is unwrapped to its COM entity, since COM cannot take the
+            // remotable wrapper.
+            object1 = RbctDotAcadTool.GetAcadObject(obj);
+            Object result;
+            // The extend option is cast by number. The COM result is returned unwrapped.
+            result = ((Autodesk.AutoCAD.Interop.Common.IAcadXline)_acadEnt
+                ).IntersectWith(object1, (Autodesk.AutoCAD.Interop.Common.AcExtendOption
+                )(option));
+            return result;
+        }
+        /// <summary>
+        /// the Delete function of the AutoCAD Object.
+        /// </summary>
+        public virtual void Delete()
+        {
+            (((Autodesk.AutoCAD.Interop.Common.IAcadXline)_acadEnt)).Delete(
+               );
+        }
+        /// <summary>
+        /// the Highlight function of the AutoCAD Object.
+        /// </summary>
+        /// <param name="highlightFlag">the highlightFlag.</param>
+        public virtual void Highlight
+            ([MarshalAs(UnmanagedType.U1)]bool highlightFlag)
+        {
+            (((Autodesk.AutoCAD.Interop.Common.IAcadXline)_acadEnt)).Highlight(
+                highlightFlag);
+        }
+        /// <summary>
+        /// the Move function of the AutoCAD Object.
+        /// </summary>
+        /// <param name="fromPoint">the fromPoint.</param>
+        /// <param name="toPoint">the toPoint.</param>
+        public virtual void Move(object fromPoint, object toPoint)
+        {
+            (((Autodesk.AutoCAD.Interop.Common.IAcadXline)_acadEnt)).Move(fromPoint, 
+                toPoint);
+        }
+        /// <summary>
+        /// the GetBoundingBox function of the AutoCAD Object.
+        /// </summary>
+        /// <param name="pMinPoint">the pMinPoint.</param>
+        /// <param name="pMaxPoint">the pMaxPoint.</param>
+        public virtual void GetBoundingBox(ref object pMinPoint, ref object pMaxPoint)
+        {
+            (((Autodesk.AutoCAD.Interop.Common.IAcadXline)_acadEnt)).GetBoundingBox
+                (out pMinPoint, out pMaxPoint);
+        }
+        /// <summary>
+        /// the LinetypeScale of the AutoCAD Object.
+        /// </summary>
+        public virtual System.Double LinetypeScale
+        {
+            get
+            {
+                System.Double result;
+                result = ((Autodesk.AutoCAD.Interop.Common.IAcadXline)_acadEnt).LinetypeScale;
+                return result;
+            }
+            set
+            {
+                ((Autodesk.AutoCAD.Interop.Common.IAcadXline)_acadEnt).LinetypeScale 
+                    = value;
+            }
+        }
+        /// <summary>
+        /// the Copy function of the AutoCAD Object.
+        /// </summary>
+        public virtual IRbctDotAcadObject Copy()
+        {
+            IRbctDotAcadObject result;
+            result = null;
+            object object2;
+            object2 = null;
+            // The copy is a new construction line in the drawing. It is wrapped before return.
+            object2 = ((Autodesk.AutoCAD.Interop.Common.IAcadXline)_acadEnt).Copy
+                (
+                );
+            result = RbctDotAcadTool.CreateRbctDotObject(object2);
+            return result;
+        }
+        /// <summary>
+        /// the Rotate function of the AutoCAD Object.
+        /// </summary>
+        /// <param name="basePoint">the basePoint.</param>
+        /// <param name="rotationAngle">the rotationAngle.</param>
+        public virtual void Rotate(object basePoint, System.Double rotationAngle)
+        {
+            (((Autodesk.AutoCAD.Interop.Common.IAcadXline)_acadEnt)).Rotate(basePoint, 
+                rotationAngle);
+        }
+        /// <summary>
+        /// the Rotate3D function of the AutoCAD Object.
+        /// </summary>
+        /// <param name="point1">the point1.</param>
+        /// <param name="point2">the point2.</param>
+        /// <param name="rotationAngle">the rotationAngle.</param>
+        public virtual void Rotate3D
+            (
+            object point1, object point2, System.Double rotationAngle)
+        {
+            (((Autodesk.AutoCAD.Interop.Common.IAcadXline)_acadEnt)).Rotate3D(point1, 
+                point2, rotationAngle);
+        }
+        /// <summary>
+        /// the Mirror function of the AutoCAD Object.
+        /// </summary>
+        /// <param name="point1">the point1.</param>
+        /// <param name="point2">the point2.</param>
+        public virtual IRbctDotAcadObject Mirror(object point1, object point2)
+        {
+            IRbctDotAcadObject result;
+            result = null;
+            object object2;
+            object2 = null;
+            // Mirror returns a new wrapped construction line and leaves the original in place.
+            object2 = ((Autodesk.AutoCAD.Interop.Common.IAcadXline)_acadEnt).Mirror
+                (point1, point2);
+            result = RbctDotAcadTool.CreateRbctDotObject(object2);
+            return result;
+        }
+        /// <summary>
+        /// the Mirror3D function of the AutoCAD Object.
+        /// </summary>
+        /// <param name="point1">the point1.</param>
+        /// <param name="point2">the point2.</param>
+        /// <param name="point3">the point3.</param>
+        public virtual IRbctDotAcadObject Mirror3D
+            (
+            object point1, object point2, object point3)
+        {
+            IRbctDotAcadObject result;
+            result = null;
+            object object4;
+            object4 = null;
+            object4 = ((Autodesk.AutoCAD.Interop.Common.IAcadXline)_acadEnt).Mirror3D
+                (point1, point2, point3);
+            result = RbctDotAcadTool.CreateRbctDotObject(object4);
+            return result;
+        }
+        /// <summary>
+        /// the ScaleEntity function of the AutoCAD Object.
+        /// </summary>
+        /// <param name="basePoint">the basePoint.</param>
+        /// <param name="scaleFactor">the scaleFactor.</param>
+        public virtual void ScaleEntity
+            (
+            object basePoint, System.Double scaleFactor)
+        {
+            (((Autodesk.AutoCAD.Interop.Common.IAcadXline)_acadEnt)).ScaleEntity(
+                basePoint, scaleFactor);
+        }
+        /// <summary>
+        /// the TransformBy function of the AutoCAD Object.
+        /// </summary>
+        /// <param name="transformationMatrix">the transformationMatrix.</param>
+        public virtual void TransformBy(object transformationMatrix)
+        {
+            (((Autodesk.AutoCAD.Interop.Common.IAcadXline)_acadEnt)).TransformBy(
+                transformationMatrix);
+        }
+        /// <summary>
+        /// the ArrayRectangular function of the AutoCAD Object.
+        /// </summary>
+        /// <param name="NumberOfRows">the NumberOfRows.</param>
+        /// <param name="NumberOfColumns">the NumberOfColumns.</param>
+        /// <param name="NumberOfLevels">the NumberOfLevels.</param>
+        /// <param name="DistBetweenRows">the DistBetweenRows.</param>
+        /// <param name="DistBetweenCols">the DistBetweenCols.</param>
+        /// <param name="DistBetweenLevels">the DistBetweenLevels.</param>
+        public virtual System.Object ArrayRectangular
+            (
+            System.Int32 NumberOfRows, System.Int32 NumberOfColumns, System.Int32 NumberOfLevels
+            
+            , System.Double DistBetweenRows, System.Double DistBetweenCols
+            , System.Double DistBetweenLevels)
+        {
+            object returnval;
+            returnval = null;
+            // The copies produced by the array arrive as a COM array.
+            returnval = ((Autodesk.AutoCAD.Interop.Common.IAcadXline)_acadEnt
+                ).ArrayRectangular(NumberOfRows, NumberOfColumns, NumberOfLevels, 
+                DistBetweenRows, DistBetweenCols, DistBetweenLevels);
+            // Each COM entity in the array is replaced by a wrapper in place through ref.
+            RbctDotAcadTool.ExchangeAcadObjectToRbctDotObject(ref returnval);
+            object result;
+            result = returnval;
+            return result;
+        }
+        /// <summary>
+        /// the TrueColor of the AutoCAD Object.
+        /// </summary>
+        public virtual IRbctDotAcadAcCmColor TrueColor
+        {
+            get
+            {
+                IRbctDotAcadAcCmColor result;
+                // A fresh color wrapper is created on each read.
+                result = new RbctDotAcadAcCmColor(((Autodesk.AutoCAD.Interop.Common.IAcadXline
+                    )_acadEnt).TrueColor);
+                return result;
+            }
+            set
+            {
+                RbctDotAcadAcCmColor tempvalue;
+                // The color is set only from a RbctDotAcadAcCmColor. Null or other implementations
+                // leave it unchanged, without an error.
+                tempvalue = value as RbctDotAcadAcCmColor;
+                if (tempvalue != null)
+                {
+                    ((Autodesk.AutoCAD.Interop.Common.IAcadXline)_acadEnt).TrueColor
+                        = tempvalue._acadAcCmColor;
+                }
+            }
+        }
+        /// <summary>
+        /// the Handle of the AutoCAD Object.
+        /// </summary>
+        public virtual System.String Handle
+        {
+            get
+            {
+                System.String result;
+                result = ((Autodesk.AutoCAD.Interop.Common.IAcadXline)_acadEnt).Handle;
+                return result;
+            }
+        }
+        /// <summary>
+        /// the ObjectName of the AutoCAD Object.
+        /// </summary>
+        public virtual System.String ObjectName
+        {
+            get
+            {
+                System.String result;
+                result = ((Autodesk.AutoCAD.Interop.Common.IAcadXline)_acadEnt).ObjectName;
+                return result;
+            }
+        }
+    }
+
+    #endregion
+}
