@@ -30,11 +30,11 @@ namespace RbctDNetServer
         {
             set
             {
-                ((IAcadDimRadial)_acadEnt).TextOverride = value;
+                _acadEnt.TextOverride = value;
             }
             get
             {
-                return ((IAcadDimRadial)_acadEnt).TextOverride;
+                return _acadEnt.TextOverride;
             }
         }
 
@@ -44,7 +44,7 @@ namespace RbctDNetServer
             // enum must keep the same numbers as AcDimTextMovement.
             set
             {
-                ((IAcadDimRadial)_acadEnt).TextMovement = (AcDimTextMovement)value;
+                _acadEnt.TextMovement = (AcDimTextMovement)value;
             }
 
         }
@@ -53,11 +53,11 @@ namespace RbctDNetServer
         {
             set
             {
-                ((IAcadDimRadial)_acadEnt).TextHeight = value;
+                _acadEnt.TextHeight = value;
             }
             get
             {
-                return ((IAcadDimRadial)_acadEnt).TextHeight;
+                return _acadEnt.TextHeight;
             }
         }
 
@@ -65,11 +65,11 @@ namespace RbctDNetServer
         {
             set
             {
-                ((IAcadDimRadial)_acadEnt).TextGap = value;
+                _acadEnt.TextGap = value;
             }
             get
             {
-                return ((IAcadDimRadial)_acadEnt).TextGap;
+                return _acadEnt.TextGap;
             }
         }
 
@@ -77,11 +77,11 @@ namespace RbctDNetServer
         {
             set
             {
-                ((IAcadDimRadial)_acadEnt).Linetype = value;
+                _acadEnt.Linetype = value;
             }
             get
             {
-                return ((IAcadDimRadial)_acadEnt).Linetype;
+                return _acadEnt.Linetype;
             }
         }
 
@@ -91,7 +91,7 @@ namespace RbctDNetServer
             // match AcColor numerically.
             set
             {
-                ((IAcadDimRadial)_acadEnt).color = (AcColor)value;
+                _acadEnt.color = (AcColor)value;
             }
         }
 
@@ -99,17 +99,17 @@ namespace RbctDNetServer
         {
             set
             {
-                ((IAcadDimRadial)_acadEnt).Layer = value;
+                _acadEnt.Layer = value;
             }
             get
             {
-                return ((IAcadDimRadial)_acadEnt).Layer;
+                return _acadEnt.Layer;
             }
         }
 
         public virtual void Update()
         {
-            ((IAcadDimRadial)_acadEnt).Update();
+            _acadEnt.Update();
         }
 
         public virtual object IntersectWith(IRbctDotAcadObject obj, eRBCT_ACEXTENDOPTION option)
@@ -118,7 +118,7 @@ namespace RbctDNetServer
             // The argument arrives as a wrapper and must be unwrapped to its COM entity before
             // AutoCAD can intersect with it.
             acapiObj = RbctDotAcadTool.GetAcadObject(obj);
-            object acadEnt = ((IAcadDimRadial)_acadEnt).IntersectWith(
+            object acadEnt = _acadEnt.IntersectWith(
                                 acapiObj, (Autodesk.AutoCAD.Interop.Common.AcExtendOption)option);
             // The result is AutoCAD's raw variant of points, returned without wrapping.
             return acadEnt;
@@ -130,17 +130,17 @@ namespace RbctDNetServer
         /// </summary>
         public virtual void Delete()
         {
-            ((IAcadDimRadial)_acadEnt).Delete();
+            _acadEnt.Delete();
         }
 
         public virtual void Highlight(bool highlightFlag)
         {
-            ((IAcadDimRadial)_acadEnt).Highlight(highlightFlag);
+            _acadEnt.Highlight(highlightFlag);
         }
 
         public virtual void Move(object fromPoint, object toPoint)
         {
-            ((IAcadDimRadial)_acadEnt).Move(fromPoint, toPoint);
+            _acadEnt.Move(fromPoint, toPoint);
         }
 
         /// <summary>
@@ -149,18 +149,18 @@ namespace RbctDNetServer
         /// </summary>
         public virtual void GetBoundingBox(ref object pMinPoint, ref object pMaxPoint)
         {
-            ((IAcadDimRadial)_acadEnt).GetBoundingBox(out pMinPoint, out pMaxPoint);
+            _acadEnt.GetBoundingBox(out pMinPoint, out pMaxPoint);
         }
 
         public virtual double LinetypeScale
         {
             set
             {
-                ((IAcadDimRadial)_acadEnt).LinetypeScale = value;
+                _acadEnt.LinetypeScale = value;
             }
             get
             {
-                return ((IAcadDimRadial)_acadEnt).LinetypeScale;
+                return _acadEnt.LinetypeScale;
             }
         }
 
@@ -171,19 +171,19 @@ namespace RbctDNetServer
             rbctEnt = null;
             // AutoCAD creates a new entity in the drawing, and the caller gets it back wrapped so
             // it can be used remotely.
-            acadEnt = ((IAcadDimRadial)_acadEnt).Copy();
+            acadEnt = _acadEnt.Copy();
             rbctEnt = RbctDotAcadTool.CreateRbctDotObject(acadEnt);
             return rbctEnt;
         }
 
         public virtual void Rotate(object basePoint, double rotationAngle)
         {
-            ((IAcadDimRadial)_acadEnt).Rotate(basePoint, rotationAngle);
+            _acadEnt.Rotate(basePoint, rotationAngle);
         }
 
         public virtual void Rotate3D(object point1, object point2, double rotationAngle)
         {
-            ((IAcadDimRadial)_acadEnt).Rotate3D(point1, point2, rotationAngle);
+            _acadEnt.Rotate3D(point1, point2, rotationAngle);
         }
 
         public virtual IRbctDotAcadObject Mirror(object point1, object point2)
@@ -192,7 +192,7 @@ namespace RbctDNetServer
             object acadEnt = null;
             rbctEnt = null;
             // The original stays in place. The returned wrapper is the new mirrored entity.
-            acadEnt = ((IAcadDimRadial)_acadEnt).Mirror(point1, point2);
+            acadEnt = _acadEnt.Mirror(point1, point2);
             rbctEnt = RbctDotAcadTool.CreateRbctDotObject(acadEnt);
             return rbctEnt;
         }
@@ -203,19 +203,19 @@ namespace RbctDNetServer
             IRbctDotAcadObject rbctEnt;
             object acadEnt = null;
             rbctEnt = null;
-            acadEnt = ((IAcadDimRadial)_acadEnt).Mirror3D(point1, point2, point3);
+            acadEnt = _acadEnt.Mirror3D(point1, point2, point3);
             rbctEnt = RbctDotAcadTool.CreateRbctDotObject(acadEnt);
             return rbctEnt;
         }
 
         public virtual void ScaleEntity(object basePoint, double scaleFactor)
         {
-            ((IAcadDimRadial)_acadEnt).ScaleEntity(basePoint, scaleFactor);
+            _acadEnt.ScaleEntity(basePoint, scaleFactor);
         }
 
         public virtual void TransformBy(object transformationMatrix)
         {
-            ((IAcadDimRadial)_acadEnt).TransformBy(transformationMatrix);
+            _acadEnt.TransformBy(transformationMatrix);
         }
 
         public virtual object ArrayRectangular(
@@ -223,7 +223,7 @@ namespace RbctDNetServer
                         double DistBetweenRows, double DistBetweenCols, double DistBetweenLevels)
         {
             object acadEnt = null;
-            acadEnt = ((IAcadDimRadial)_acadEnt).ArrayRectangular(
+            acadEnt = _acadEnt.ArrayRectangular(
                         NumberOfRows, NumberOfColumns, NumberOfLevels,
                         DistBetweenRows, DistBetweenCols, DistBetweenLevels);
             // The raw array of new entities is replaced in place by wrapper objects before it is
@@ -242,13 +242,13 @@ namespace RbctDNetServer
                 acapiObj = value as RbctDotAcadAcCmColor;
                 if (acapiObj != null)
                 {
-                    ((IAcadDimRadial)_acadEnt).TrueColor = acapiObj._acadAcCmColor;
+                    _acadEnt.TrueColor = acapiObj._acadAcCmColor;
                 }
             }
             get
             {
                 // Each read builds a new wrapper around the entity's current colour object.
-                IRbctDotAcadAcCmColor returnObj = new RbctDotAcadAcCmColor(((IAcadDimRadial)_acadEnt).TrueColor);
+                IRbctDotAcadAcCmColor returnObj = new RbctDotAcadAcCmColor(_acadEnt.TrueColor);
                 return returnObj;
             }
         }
@@ -257,7 +257,7 @@ namespace RbctDNetServer
         {
             get
             {
-                return ((IAcadDimRadial)_acadEnt).Handle;
+                return _acadEnt.Handle;
             }
         }
 
@@ -265,7 +265,7 @@ namespace RbctDNetServer
         {
             get
             {
-                return ((IAcadDimRadial)_acadEnt).ObjectName;
+                return _acadEnt.ObjectName;
             }
         }
 

@@ -39,7 +39,7 @@ namespace RbctDNetServer
             
             _items.Clear();
 
-            enu = ((IAcadDocuments)_acadDocs).GetEnumerator();
+            enu = _acadDocs.GetEnumerator();
             
             try
             {

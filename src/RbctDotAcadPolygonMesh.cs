@@ -12,8 +12,8 @@ namespace RbctDNetServer
     public class RbctDotAcadPolygonMesh : MarshalByRefObject, IRbctDotAcadPolygonMesh
     {
         /// <summary>
-        /// The wrapped COM entity. Every member casts it to the matching IAcad interface and
-        /// forwards the call, so it must be set before any other member is used.
+        /// The wrapped COM entity. Every member forwards the call to it, so it must be set before
+        /// any other member is used.
         /// </summary>
         public Autodesk.AutoCAD.Interop.Common.AcadPolygonMesh
                   _acadEnt;
@@ -37,12 +37,12 @@ namespace RbctDNetServer
                 System.String result;
                 // The read goes live to the drawing on each call, so two reads can differ if the
                 // entity changes in between.
-                result = ((Autodesk.AutoCAD.Interop.Common.IAcadPolygonMesh)_acadEnt).Linetype;
+                result = _acadEnt.Linetype;
                 return result;
             }
             set
             {
-                ((Autodesk.AutoCAD.Interop.Common.IAcadPolygonMesh)_acadEnt).Linetype
+                _acadEnt.Linetype
                      = value;
             }
         }
@@ -55,7 +55,7 @@ namespace RbctDNetServer
             // eRBCT_ACADCOLOR member must have the same number as the AcColor value it stands for.
             set
             {
-                ((Autodesk.AutoCAD.Interop.Common.IAcadPolygonMesh)_acadEnt).color
+                _acadEnt.color
                     = (Autodesk.AutoCAD.Interop.Common.AcColor)value;
             }
         }
@@ -67,12 +67,12 @@ namespace RbctDNetServer
             get
             {
                 System.String result;
-                result = ((Autodesk.AutoCAD.Interop.Common.IAcadPolygonMesh)_acadEnt).Layer;
+                result = _acadEnt.Layer;
                 return result;
             }
             set
             {
-                ((Autodesk.AutoCAD.Interop.Common.IAcadPolygonMesh)_acadEnt).Layer = value;
+                _acadEnt.Layer = value;
             }
         }
         /// <summary>
@@ -80,7 +80,7 @@ namespace RbctDNetServer
         /// </summary>
         public virtual void Update()
         {
-            (((Autodesk.AutoCAD.Interop.Common.IAcadPolygonMesh)_acadEnt)).Update(
+            _acadEnt.Update(
                );
         }
         /// <summary>
@@ -100,8 +100,7 @@ namespace RbctDNetServer
             // The extend option is cast by number, so eRBCT_ACEXTENDOPTION must keep the same
             // values as AcExtendOption. The result is returned without wrapping, so the caller
             // receives whatever COM gives back for the intersection points.
-            result = ((Autodesk.AutoCAD.Interop.Common.IAcadPolygonMesh)_acadEnt
-                ).IntersectWith(object1, (Autodesk.AutoCAD.Interop.Common.AcExtendOption
+            result = _acadEnt.IntersectWith(object1, (Autodesk.AutoCAD.Interop.Common.AcExtendOption
                 )(option));
             return result;
         }
@@ -110,7 +109,7 @@ namespace RbctDNetServer
         /// </summary>
         public virtual void Delete()
         {
-            (((Autodesk.AutoCAD.Interop.Common.IAcadPolygonMesh)_acadEnt)).Delete(
+            _acadEnt.Delete(
                );
         }
         /// <summary>
@@ -120,7 +119,7 @@ namespace RbctDNetServer
         public virtual void Highlight
             ([MarshalAs(UnmanagedType.U1)]bool highlightFlag)
         {
-            (((Autodesk.AutoCAD.Interop.Common.IAcadPolygonMesh)_acadEnt)).Highlight(
+            _acadEnt.Highlight(
                 highlightFlag);
         }
         /// <summary>
@@ -130,7 +129,7 @@ namespace RbctDNetServer
         /// <param name="toPoint">the toPoint.</param>
         public virtual void Move(object fromPoint, object toPoint)
         {
-            (((Autodesk.AutoCAD.Interop.Common.IAcadPolygonMesh)_acadEnt)).Move(
+            _acadEnt.Move(
                 fromPoint, toPoint);
         }
         /// <summary>
@@ -140,7 +139,7 @@ namespace RbctDNetServer
         /// <param name="pMaxPoint">the pMaxPoint.</param>
         public virtual void GetBoundingBox(ref object pMinPoint, ref object pMaxPoint)
         {
-            (((Autodesk.AutoCAD.Interop.Common.IAcadPolygonMesh)_acadEnt)).GetBoundingBox(
+            _acadEnt.GetBoundingBox(
                 out pMinPoint, out pMaxPoint);
         }
         /// <summary>
@@ -152,13 +151,12 @@ namespace RbctDNetServer
             {
                 System.Double result;
                 // This is read directly from the entity. No caching is done here.
-                result = ((Autodesk.AutoCAD.Interop.Common.IAcadPolygonMesh)_acadEnt
-                    ).LinetypeScale;
+                result = _acadEnt.LinetypeScale;
                 return result;
             }
             set
             {
-                ((Autodesk.AutoCAD.Interop.Common.IAcadPolygonMesh)_acadEnt).LinetypeScale
+                _acadEnt.LinetypeScale
                      = value;
             }
         }
@@ -173,8 +171,7 @@ namespace RbctDNetServer
             result = null;
             object object2;
             object2 = null;
-            object2 = ((Autodesk.AutoCAD.Interop.Common.IAcadPolygonMesh)_acadEnt
-               ).Copy();
+            object2 = _acadEnt.Copy();
             // CreateRbctDotObject chooses the wrapper for the returned COM object. The result type
             // therefore follows that tool, not this class.
             result = RbctDotAcadTool.CreateRbctDotObject(object2);
@@ -187,8 +184,7 @@ namespace RbctDNetServer
         /// <param name="rotationAngle">the rotationAngle.</param>
         public virtual void Rotate(object basePoint, System.Double rotationAngle)
         {
-            (((Autodesk.AutoCAD.Interop.Common.IAcadPolygonMesh)_acadEnt)
-                ).Rotate(basePoint, rotationAngle);
+            _acadEnt.Rotate(basePoint, rotationAngle);
         }
         /// <summary>
         /// the Rotate3D function of the AutoCAD Object.
@@ -200,7 +196,7 @@ namespace RbctDNetServer
             (
             object point1, object point2, System.Double rotationAngle)
         {
-            (((Autodesk.AutoCAD.Interop.Common.IAcadPolygonMesh)_acadEnt)).Rotate3D
+            _acadEnt.Rotate3D
                 (point1, point2, rotationAngle);
         }
         /// <summary>
@@ -216,8 +212,7 @@ namespace RbctDNetServer
             object2 = null;
             // Mirror leaves this entity in place and returns the mirrored new entity. That entity
             // is wrapped before it is handed back across the boundary.
-            object2 = ((Autodesk.AutoCAD.Interop.Common.IAcadPolygonMesh)_acadEnt
-                ).Mirror(point1, point2);
+            object2 = _acadEnt.Mirror(point1, point2);
             result = RbctDotAcadTool.CreateRbctDotObject(object2);
             return result;
         }
@@ -236,8 +231,7 @@ namespace RbctDNetServer
             object object4;
             object4 = null;
             // Mirror3D, like Mirror, returns a new entity. It is wrapped the same way.
-            object4 = ((Autodesk.AutoCAD.Interop.Common.IAcadPolygonMesh)_acadEnt
-                ).Mirror3D(point1, point2, point3);
+            object4 = _acadEnt.Mirror3D(point1, point2, point3);
             result = RbctDotAcadTool.CreateRbctDotObject(object4);
             return result;
         }
@@ -250,7 +244,7 @@ namespace RbctDNetServer
             (
             object basePoint, System.Double scaleFactor)
         {
-            (((Autodesk.AutoCAD.Interop.Common.IAcadPolygonMesh)_acadEnt)).ScaleEntity
+            _acadEnt.ScaleEntity
                 (basePoint, scaleFactor);
         }
         /// <summary>
@@ -259,7 +253,7 @@ namespace RbctDNetServer
         /// <param name="transformationMatrix">the transformationMatrix.</param>
         public virtual void TransformBy(object transformationMatrix)
         {
-            (((Autodesk.AutoCAD.Interop.Common.IAcadPolygonMesh)_acadEnt)).TransformBy
+            _acadEnt.TransformBy
                 (transformationMatrix);
         }
         /// <summary>
@@ -281,8 +275,7 @@ namespace RbctDNetServer
             object returnval;
             returnval = null;
             // The array call adds copies to the drawing and returns them as a COM array.
-            returnval = ((Autodesk.AutoCAD.Interop.Common.IAcadPolygonMesh)_acadEnt
-                ).ArrayRectangular(NumberOfRows, NumberOfColumns, NumberOfLevels, 
+            returnval = _acadEnt.ArrayRectangular(NumberOfRows, NumberOfColumns, NumberOfLevels, 
                 DistBetweenRows, DistBetweenCols, DistBetweenLevels);
             // The array is converted in place through the ref argument. Its COM entities become
             // wrapper objects so the caller can use them remotely.
@@ -301,8 +294,7 @@ namespace RbctDNetServer
                 IRbctDotAcadAcCmColor result;
                 // Each read builds a new color wrapper around the entity's current TrueColor.
                 // Callers get a fresh object every time, not a shared one.
-                result = new RbctDotAcadAcCmColor(((Autodesk.AutoCAD.Interop.Common.IAcadPolygonMesh
-                    )_acadEnt).TrueColor);
+                result = new RbctDotAcadAcCmColor(_acadEnt.TrueColor);
                 return result;
             }
             set
@@ -314,7 +306,7 @@ namespace RbctDNetServer
                 // exception, and the color stays unchanged.
                 if (tempvalue != null)
                 {
-                    ((Autodesk.AutoCAD.Interop.Common.IAcadPolygonMesh)_acadEnt).TrueColor
+                    _acadEnt.TrueColor
                         = tempvalue._acadAcCmColor;
                 }
             }
@@ -328,8 +320,7 @@ namespace RbctDNetServer
             {
                 System.String result;
                 // Handle is read-only here. It is read from the entity on every call.
-                result = ((Autodesk.AutoCAD.Interop.Common.IAcadPolygonMesh)_acadEnt
-                    ).Handle;
+                result = _acadEnt.Handle;
                 return result;
             }
         }
@@ -341,8 +332,7 @@ namespace RbctDNetServer
             get
             {
                 System.String result;
-                result = ((Autodesk.AutoCAD.Interop.Common.IAcadPolygonMesh)_acadEnt
-                    ).ObjectName;
+                result = _acadEnt.ObjectName;
                 return result;
             }
         }

@@ -12,7 +12,7 @@ namespace RbctDNetServer
     public class RbctDotAcadRay : MarshalByRefObject, IRbctDotAcadRay
     {
         /// <summary>
-        /// The wrapped COM ray. Every member casts it to IAcadRay and forwards the call.
+        /// The wrapped COM ray. Every member forwards the call to it.
         /// </summary>
         public Autodesk.AutoCAD.Interop.Common.AcadRay
                   _acadEnt;
@@ -33,12 +33,12 @@ namespace RbctDNetServer
             get
             {
                 System.String result;
-                result = ((Autodesk.AutoCAD.Interop.Common.IAcadRay)_acadEnt).Linetype;
+                result = _acadEnt.Linetype;
                 return result;
             }
             set
             {
-                ((Autodesk.AutoCAD.Interop.Common.IAcadRay)_acadEnt).Linetype = value;
+                _acadEnt.Linetype = value;
             }
         }
         /// <summary>
@@ -50,7 +50,7 @@ namespace RbctDNetServer
             // values must line up with AcColor.
             set
             {
-                ((Autodesk.AutoCAD.Interop.Common.IAcadRay)_acadEnt).color = (Autodesk.AutoCAD.Interop.Common.AcColor
+                _acadEnt.color = (Autodesk.AutoCAD.Interop.Common.AcColor
                     )value;
             }
         }
@@ -62,12 +62,12 @@ namespace RbctDNetServer
             get
             {
                 System.String result;
-                result = ((Autodesk.AutoCAD.Interop.Common.IAcadRay)_acadEnt).Layer;
+                result = _acadEnt.Layer;
                 return result;
             }
             set
             {
-                ((Autodesk.AutoCAD.Interop.Common.IAcadRay)_acadEnt).Layer = value;
+                _acadEnt.Layer = value;
             }
         }
         /// <summary>
@@ -75,7 +75,7 @@ namespace RbctDNetServer
         /// </summary>
         public virtual void Update()
         {
-            (((Autodesk.AutoCAD.Interop.Common.IAcadRay)_acadEnt)).Update(
+            _acadEnt.Update(
                );
         }
         /// <summary>
@@ -93,7 +93,7 @@ namespace RbctDNetServer
             Object result;
             // The extend option is cast by number to AcExtendOption. The result is passed back
             // unwrapped.
-            result = ((Autodesk.AutoCAD.Interop.Common.IAcadRay)_acadEnt).IntersectWith
+            result = _acadEnt.IntersectWith
                 (object1, (Autodesk.AutoCAD.Interop.Common.AcExtendOption)(option));
             return result;
         }
@@ -102,7 +102,7 @@ namespace RbctDNetServer
         /// </summary>
         public virtual void Delete()
         {
-            (((Autodesk.AutoCAD.Interop.Common.IAcadRay)_acadEnt)).Delete(
+            _acadEnt.Delete(
                );
         }
         /// <summary>
@@ -112,7 +112,7 @@ namespace RbctDNetServer
         public virtual void Highlight
             ([MarshalAs(UnmanagedType.U1)]bool highlightFlag)
         {
-            (((Autodesk.AutoCAD.Interop.Common.IAcadRay)_acadEnt)).Highlight(
+            _acadEnt.Highlight(
                 highlightFlag);
         }
         /// <summary>
@@ -122,7 +122,7 @@ namespace RbctDNetServer
         /// <param name="toPoint">the toPoint.</param>
         public virtual void Move(object fromPoint, object toPoint)
         {
-            (((Autodesk.AutoCAD.Interop.Common.IAcadRay)_acadEnt)).Move(fromPoint, 
+            _acadEnt.Move(fromPoint, 
                 toPoint);
         }
         /// <summary>
@@ -132,7 +132,7 @@ namespace RbctDNetServer
         /// <param name="pMaxPoint">the pMaxPoint.</param>
         public virtual void GetBoundingBox(ref object pMinPoint, ref object pMaxPoint)
         {
-            (((Autodesk.AutoCAD.Interop.Common.IAcadRay)_acadEnt)).GetBoundingBox
+            _acadEnt.GetBoundingBox
                 (out pMinPoint, out pMaxPoint);
         }
         /// <summary>
@@ -143,12 +143,12 @@ namespace RbctDNetServer
             get
             {
                 System.Double result;
-                result = ((Autodesk.AutoCAD.Interop.Common.IAcadRay)_acadEnt).LinetypeScale;
+                result = _acadEnt.LinetypeScale;
                 return result;
             }
             set
             {
-                ((Autodesk.AutoCAD.Interop.Common.IAcadRay)_acadEnt).LinetypeScale 
+                _acadEnt.LinetypeScale 
                     = value;
             }
         }
@@ -162,7 +162,7 @@ namespace RbctDNetServer
             object object2;
             object2 = null;
             // The copy is a new ray in the drawing, wrapped for the remote caller.
-            object2 = ((Autodesk.AutoCAD.Interop.Common.IAcadRay)_acadEnt).Copy(
+            object2 = _acadEnt.Copy(
                );
             result = RbctDotAcadTool.CreateRbctDotObject(object2);
             return result;
@@ -174,7 +174,7 @@ namespace RbctDNetServer
         /// <param name="rotationAngle">the rotationAngle.</param>
         public virtual void Rotate(object basePoint, System.Double rotationAngle)
         {
-            (((Autodesk.AutoCAD.Interop.Common.IAcadRay)_acadEnt)).Rotate(basePoint, 
+            _acadEnt.Rotate(basePoint, 
                 rotationAngle);
         }
         /// <summary>
@@ -187,7 +187,7 @@ namespace RbctDNetServer
             (
             object point1, object point2, System.Double rotationAngle)
         {
-            (((Autodesk.AutoCAD.Interop.Common.IAcadRay)_acadEnt)).Rotate3D(point1, 
+            _acadEnt.Rotate3D(point1, 
                 point2, rotationAngle);
         }
         /// <summary>
@@ -202,7 +202,7 @@ namespace RbctDNetServer
             object object2;
             object2 = null;
             // Mirror returns a new wrapped ray and leaves the original in place.
-            object2 = ((Autodesk.AutoCAD.Interop.Common.IAcadRay)_acadEnt).Mirror
+            object2 = _acadEnt.Mirror
                 (point1, point2);
             result = RbctDotAcadTool.CreateRbctDotObject(object2);
             return result;
@@ -221,7 +221,7 @@ namespace RbctDNetServer
             result = null;
             object object4;
             object4 = null;
-            object4 = ((Autodesk.AutoCAD.Interop.Common.IAcadRay)_acadEnt).Mirror3D
+            object4 = _acadEnt.Mirror3D
                 (point1, point2, point3);
             result = RbctDotAcadTool.CreateRbctDotObject(object4);
             return result;
@@ -235,7 +235,7 @@ namespace RbctDNetServer
             (
             object basePoint, System.Double scaleFactor)
         {
-            (((Autodesk.AutoCAD.Interop.Common.IAcadRay)_acadEnt)).ScaleEntity(
+            _acadEnt.ScaleEntity(
                 basePoint, scaleFactor);
         }
         /// <summary>
@@ -244,7 +244,7 @@ namespace RbctDNetServer
         /// <param name="transformationMatrix">the transformationMatrix.</param>
         public virtual void TransformBy(object transformationMatrix)
         {
-            (((Autodesk.AutoCAD.Interop.Common.IAcadRay)_acadEnt)).TransformBy(
+            _acadEnt.TransformBy(
                 transformationMatrix);
         }
         /// <summary>
@@ -266,8 +266,7 @@ namespace RbctDNetServer
             object returnval;
             returnval = null;
             // The array copies come back from COM as an array of entities.
-            returnval = ((Autodesk.AutoCAD.Interop.Common.IAcadRay)_acadEnt
-                ).ArrayRectangular(NumberOfRows, NumberOfColumns, NumberOfLevels, 
+            returnval = _acadEnt.ArrayRectangular(NumberOfRows, NumberOfColumns, NumberOfLevels, 
                 DistBetweenRows, DistBetweenCols, DistBetweenLevels);
             // They are converted to wrappers in place through ref before being returned.
             RbctDotAcadTool.ExchangeAcadObjectToRbctDotObject(ref returnval);
@@ -283,8 +282,7 @@ namespace RbctDNetServer
             get
             {
                 IRbctDotAcadAcCmColor result;
-                result = new RbctDotAcadAcCmColor(((Autodesk.AutoCAD.Interop.Common.IAcadRay
-                    )_acadEnt).TrueColor);
+                result = new RbctDotAcadAcCmColor(_acadEnt.TrueColor);
                 return result;
             }
             set
@@ -295,7 +293,7 @@ namespace RbctDNetServer
                 tempvalue = value as RbctDotAcadAcCmColor;
                 if (tempvalue != null)
                 {
-                    ((Autodesk.AutoCAD.Interop.Common.IAcadRay)_acadEnt).TrueColor
+                    _acadEnt.TrueColor
                         = tempvalue._acadAcCmColor;
                 }
             }
@@ -308,7 +306,7 @@ namespace RbctDNetServer
             get
             {
                 System.String result;
-                result = ((Autodesk.AutoCAD.Interop.Common.IAcadRay)_acadEnt).Handle;
+                result = _acadEnt.Handle;
                 return result;
             }
         }
@@ -320,7 +318,7 @@ namespace RbctDNetServer
             get
             {
                 System.String result;
-                result = ((Autodesk.AutoCAD.Interop.Common.IAcadRay)_acadEnt).ObjectName;
+                result = _acadEnt.ObjectName;
                 return result;
             }
         }

@@ -12,8 +12,7 @@ namespace RbctDNetServer
     public class RbctDotAcadText : MarshalByRefObject, IRbctDotAcadText
     {
         /// <summary>
-        /// The wrapped COM text entity. As with the other wrappers, every member forwards to it
-        /// through IAcadText.
+        /// The wrapped COM text entity. As with the other wrappers, every member forwards to it.
         /// </summary>
         public Autodesk.AutoCAD.Interop.Common.AcadText
                   _acadEnt;
@@ -35,7 +34,7 @@ namespace RbctDNetServer
             // eRBCT_ACALIGMENT must keep matching values.
             set
             {
-                ((Autodesk.AutoCAD.Interop.Common.IAcadText)_acadEnt).Alignment = 
+                _acadEnt.Alignment = 
                     (Autodesk.AutoCAD.Interop.Common.AcAlignment)value;
             }
         }
@@ -50,13 +49,12 @@ namespace RbctDNetServer
                 System.Object result;
                 // The alignment point is passed through as an untyped object both ways. Its shape
                 // is whatever COM uses for points.
-                result = ((Autodesk.AutoCAD.Interop.Common.IAcadText)_acadEnt
-                    ).TextAlignmentPoint;
+                result = _acadEnt.TextAlignmentPoint;
                 return result;
             }
             set
             {
-                ((Autodesk.AutoCAD.Interop.Common.IAcadText)_acadEnt).TextAlignmentPoint
+                _acadEnt.TextAlignmentPoint
                      = value;
             }
         }
@@ -68,12 +66,12 @@ namespace RbctDNetServer
             get
             {
                 System.String result;
-                result = ((Autodesk.AutoCAD.Interop.Common.IAcadText)_acadEnt).StyleName;
+                result = _acadEnt.StyleName;
                 return result;
             }
             set
             {
-                ((Autodesk.AutoCAD.Interop.Common.IAcadText)_acadEnt).StyleName = value;
+                _acadEnt.StyleName = value;
             }
         }
         /// <summary>
@@ -84,12 +82,12 @@ namespace RbctDNetServer
             get
             {
                 System.Double result;
-                result = ((Autodesk.AutoCAD.Interop.Common.IAcadText)_acadEnt).Rotation;
+                result = _acadEnt.Rotation;
                 return result;
             }
             set
             {
-                ((Autodesk.AutoCAD.Interop.Common.IAcadText)_acadEnt).Rotation = value;
+                _acadEnt.Rotation = value;
             }
         }
         /// <summary>
@@ -100,12 +98,12 @@ namespace RbctDNetServer
             get
             {
                 System.Double result;
-                result = ((Autodesk.AutoCAD.Interop.Common.IAcadText)_acadEnt).ObliqueAngle;
+                result = _acadEnt.ObliqueAngle;
                 return result;
             }
             set
             {
-                ((Autodesk.AutoCAD.Interop.Common.IAcadText)_acadEnt).ObliqueAngle =
+                _acadEnt.ObliqueAngle =
                      value;
             }
         }
@@ -117,12 +115,12 @@ namespace RbctDNetServer
             get
             {
                 System.String result;
-                result = ((Autodesk.AutoCAD.Interop.Common.IAcadText)_acadEnt).Linetype;
+                result = _acadEnt.Linetype;
                 return result;
             }
             set
             {
-                ((Autodesk.AutoCAD.Interop.Common.IAcadText)_acadEnt).Linetype = value;
+                _acadEnt.Linetype = value;
             }
         }
         /// <summary>
@@ -132,7 +130,7 @@ namespace RbctDNetServer
         {
             set
             {
-                ((Autodesk.AutoCAD.Interop.Common.IAcadText)_acadEnt).color = (Autodesk.AutoCAD.Interop.Common.AcColor
+                _acadEnt.color = (Autodesk.AutoCAD.Interop.Common.AcColor
                     )value;
             }
         }
@@ -144,12 +142,12 @@ namespace RbctDNetServer
             get
             {
                 System.String result;
-                result = ((Autodesk.AutoCAD.Interop.Common.IAcadText)_acadEnt).Layer;
+                result = _acadEnt.Layer;
                 return result;
             }
             set
             {
-                ((Autodesk.AutoCAD.Interop.Common.IAcadText)_acadEnt).Layer = value;
+                _acadEnt.Layer = value;
             }
         }
         /// <summary>
@@ -157,7 +155,7 @@ namespace RbctDNetServer
         /// </summary>
         public virtual void Update()
         {
-            (((Autodesk.AutoCAD.Interop.Common.IAcadText)_acadEnt)).Update(
+            _acadEnt.Update(
                );
         }
         /// <summary>
@@ -175,7 +173,7 @@ namespace RbctDNetServer
             object1 = RbctDotAcadTool.GetAcadObject(obj);
             Object result;
             // The intersection result is returned as COM produced it, without wrapping.
-            result = ((Autodesk.AutoCAD.Interop.Common.IAcadText)_acadEnt).IntersectWith
+            result = _acadEnt.IntersectWith
                 (object1, (Autodesk.AutoCAD.Interop.Common.AcExtendOption)(option));
             return result;
         }
@@ -184,7 +182,7 @@ namespace RbctDNetServer
         /// </summary>
         public virtual void Delete()
         {
-            (((Autodesk.AutoCAD.Interop.Common.IAcadText)_acadEnt)).Delete(
+            _acadEnt.Delete(
                );
         }
         /// <summary>
@@ -194,7 +192,7 @@ namespace RbctDNetServer
         public virtual void Highlight
             ([MarshalAs(UnmanagedType.U1)]bool highlightFlag)
         {
-            (((Autodesk.AutoCAD.Interop.Common.IAcadText)_acadEnt)).Highlight(
+            _acadEnt.Highlight(
                 highlightFlag);
         }
         /// <summary>
@@ -204,7 +202,7 @@ namespace RbctDNetServer
         /// <param name="toPoint">the toPoint.</param>
         public virtual void Move(object fromPoint, object toPoint)
         {
-            (((Autodesk.AutoCAD.Interop.Common.IAcadText)_acadEnt)).Move(fromPoint, 
+            _acadEnt.Move(fromPoint, 
                 toPoint);
         }
         /// <summary>
@@ -214,7 +212,7 @@ namespace RbctDNetServer
         /// <param name="pMaxPoint">the pMaxPoint.</param>
         public virtual void GetBoundingBox(ref object pMinPoint, ref object pMaxPoint)
         {
-            (((Autodesk.AutoCAD.Interop.Common.IAcadText)_acadEnt)).GetBoundingBox
+            _acadEnt.GetBoundingBox
                 (out pMinPoint, out pMaxPoint);
         }
         /// <summary>
@@ -225,12 +223,12 @@ namespace RbctDNetServer
             get
             {
                 System.Double result;
-                result = ((Autodesk.AutoCAD.Interop.Common.IAcadText)_acadEnt).LinetypeScale;
+                result = _acadEnt.LinetypeScale;
                 return result;
             }
             set
             {
-                ((Autodesk.AutoCAD.Interop.Common.IAcadText)_acadEnt).LinetypeScale 
+                _acadEnt.LinetypeScale 
                     = value;
             }
         }
@@ -245,7 +243,7 @@ namespace RbctDNetServer
             object2 = null;
             // The copy is a new entity in the drawing. It is wrapped before being returned to the
             // remote caller.
-            object2 = ((Autodesk.AutoCAD.Interop.Common.IAcadText)_acadEnt).Copy
+            object2 = _acadEnt.Copy
                 (
                 );
             result = RbctDotAcadTool.CreateRbctDotObject(object2);
@@ -258,7 +256,7 @@ namespace RbctDNetServer
         /// <param name="rotationAngle">the rotationAngle.</param>
         public virtual void Rotate(object basePoint, System.Double rotationAngle)
         {
-            (((Autodesk.AutoCAD.Interop.Common.IAcadText)_acadEnt)).Rotate(basePoint, 
+            _acadEnt.Rotate(basePoint, 
                 rotationAngle);
         }
         /// <summary>
@@ -271,7 +269,7 @@ namespace RbctDNetServer
             (
             object point1, object point2, System.Double rotationAngle)
         {
-            (((Autodesk.AutoCAD.Interop.Common.IAcadText)_acadEnt)).Rotate3D(point1, 
+            _acadEnt.Rotate3D(point1, 
                 point2, rotationAngle);
         }
         /// <summary>
@@ -287,7 +285,7 @@ namespace RbctDNetServer
             object2 = null;
             // Mirror returns a new mirrored text entity, wrapped. This entity itself is not
             // changed.
-            object2 = ((Autodesk.AutoCAD.Interop.Common.IAcadText)_acadEnt).Mirror
+            object2 = _acadEnt.Mirror
                 (point1, point2);
             result = RbctDotAcadTool.CreateRbctDotObject(object2);
             return result;
@@ -306,7 +304,7 @@ namespace RbctDNetServer
             result = null;
             object object4;
             object4 = null;
-            object4 = ((Autodesk.AutoCAD.Interop.Common.IAcadText)_acadEnt).Mirror3D
+            object4 = _acadEnt.Mirror3D
                 (point1, point2, point3);
             result = RbctDotAcadTool.CreateRbctDotObject(object4);
             return result;
@@ -320,7 +318,7 @@ namespace RbctDNetServer
             (
             object basePoint, System.Double scaleFactor)
         {
-            (((Autodesk.AutoCAD.Interop.Common.IAcadText)_acadEnt)).ScaleEntity(
+            _acadEnt.ScaleEntity(
                 basePoint, scaleFactor);
         }
         /// <summary>
@@ -329,7 +327,7 @@ namespace RbctDNetServer
         /// <param name="transformationMatrix">the transformationMatrix.</param>
         public virtual void TransformBy(object transformationMatrix)
         {
-            (((Autodesk.AutoCAD.Interop.Common.IAcadText)_acadEnt)).TransformBy(
+            _acadEnt.TransformBy(
                 transformationMatrix);
         }
         /// <summary>
@@ -351,8 +349,7 @@ namespace RbctDNetServer
             object returnval;
             returnval = null;
             // The copies created by the array come back as a COM array.
-            returnval = ((Autodesk.AutoCAD.Interop.Common.IAcadText)_acadEnt
-                ).ArrayRectangular(NumberOfRows, NumberOfColumns, NumberOfLevels, 
+            returnval = _acadEnt.ArrayRectangular(NumberOfRows, NumberOfColumns, NumberOfLevels, 
                 DistBetweenRows, DistBetweenCols, DistBetweenLevels);
             // That array is rewritten in place so each COM entity becomes a wrapper object.
             RbctDotAcadTool.ExchangeAcadObjectToRbctDotObject(ref returnval);
@@ -369,8 +366,7 @@ namespace RbctDNetServer
             {
                 IRbctDotAcadAcCmColor result;
                 // A new color wrapper is built on every read.
-                result = new RbctDotAcadAcCmColor(((Autodesk.AutoCAD.Interop.Common.IAcadText
-                    )_acadEnt).TrueColor);
+                result = new RbctDotAcadAcCmColor(_acadEnt.TrueColor);
                 return result;
             }
             set
@@ -381,7 +377,7 @@ namespace RbctDNetServer
                 tempvalue = value as RbctDotAcadAcCmColor;
                 if (tempvalue != null)
                 {
-                    ((Autodesk.AutoCAD.Interop.Common.IAcadText)_acadEnt).TrueColor
+                    _acadEnt.TrueColor
                         = tempvalue._acadAcCmColor;
                 }
             }
@@ -394,7 +390,7 @@ namespace RbctDNetServer
             get
             {
                 System.String result;
-                result = ((Autodesk.AutoCAD.Interop.Common.IAcadText)_acadEnt).Handle;
+                result = _acadEnt.Handle;
                 return result;
             }
         }
@@ -406,7 +402,7 @@ namespace RbctDNetServer
             get
             {
                 System.String result;
-                result = ((Autodesk.AutoCAD.Interop.Common.IAcadText)_acadEnt).ObjectName;
+                result = _acadEnt.ObjectName;
                 return result;
             }
         }

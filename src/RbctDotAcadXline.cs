@@ -12,7 +12,7 @@ namespace RbctDNetServer
     public class RbctDotAcadXline : MarshalByRefObject, IRbctDotAcadXline
     {
         /// <summary>
-        /// The wrapped COM construction line. Every member forwards to it through IAcadXline.
+        /// The wrapped COM construction line. Every member forwards to it.
         /// </summary>
         public Autodesk.AutoCAD.Interop.Common.AcadXline
                   _acadEnt;
@@ -33,12 +33,12 @@ namespace RbctDNetServer
             get
             {
                 System.String result;
-                result = ((Autodesk.AutoCAD.Interop.Common.IAcadXline)_acadEnt).Linetype;
+                result = _acadEnt.Linetype;
                 return result;
             }
             set
             {
-                ((Autodesk.AutoCAD.Interop.Common.IAcadXline)_acadEnt).Linetype = value;
+                _acadEnt.Linetype = value;
             }
         }
         /// <summary>
@@ -49,7 +49,7 @@ namespace RbctDNetServer
             // Color is write-only. The enum is cast by number, so its values must match AcColor.
             set
             {
-                ((Autodesk.AutoCAD.Interop.Common.IAcadXline)_acadEnt).color = (Autodesk.AutoCAD.Interop.Common.AcColor
+                _acadEnt.color = (Autodesk.AutoCAD.Interop.Common.AcColor
                     )value;
             }
         }
@@ -61,12 +61,12 @@ namespace RbctDNetServer
             get
             {
                 System.String result;
-                result = ((Autodesk.AutoCAD.Interop.Common.IAcadXline)_acadEnt).Layer;
+                result = _acadEnt.Layer;
                 return result;
             }
             set
             {
-                ((Autodesk.AutoCAD.Interop.Common.IAcadXline)_acadEnt).Layer = value;
+                _acadEnt.Layer = value;
             }
         }
         /// <summary>
@@ -74,7 +74,7 @@ namespace RbctDNetServer
         /// </summary>
         public virtual void Update()
         {
-            (((Autodesk.AutoCAD.Interop.Common.IAcadXline)_acadEnt)).Update(
+            _acadEnt.Update(
                );
         }
         /// <summary>
@@ -92,8 +92,7 @@ namespace RbctDNetServer
             object1 = RbctDotAcadTool.GetAcadObject(obj);
             Object result;
             // The extend option is cast by number. The COM result is returned unwrapped.
-            result = ((Autodesk.AutoCAD.Interop.Common.IAcadXline)_acadEnt
-                ).IntersectWith(object1, (Autodesk.AutoCAD.Interop.Common.AcExtendOption
+            result = _acadEnt.IntersectWith(object1, (Autodesk.AutoCAD.Interop.Common.AcExtendOption
                 )(option));
             return result;
         }
@@ -102,7 +101,7 @@ namespace RbctDNetServer
         /// </summary>
         public virtual void Delete()
         {
-            (((Autodesk.AutoCAD.Interop.Common.IAcadXline)_acadEnt)).Delete(
+            _acadEnt.Delete(
                );
         }
         /// <summary>
@@ -112,7 +111,7 @@ namespace RbctDNetServer
         public virtual void Highlight
             ([MarshalAs(UnmanagedType.U1)]bool highlightFlag)
         {
-            (((Autodesk.AutoCAD.Interop.Common.IAcadXline)_acadEnt)).Highlight(
+            _acadEnt.Highlight(
                 highlightFlag);
         }
         /// <summary>
@@ -122,7 +121,7 @@ namespace RbctDNetServer
         /// <param name="toPoint">the toPoint.</param>
         public virtual void Move(object fromPoint, object toPoint)
         {
-            (((Autodesk.AutoCAD.Interop.Common.IAcadXline)_acadEnt)).Move(fromPoint, 
+            _acadEnt.Move(fromPoint, 
                 toPoint);
         }
         /// <summary>
@@ -132,7 +131,7 @@ namespace RbctDNetServer
         /// <param name="pMaxPoint">the pMaxPoint.</param>
         public virtual void GetBoundingBox(ref object pMinPoint, ref object pMaxPoint)
         {
-            (((Autodesk.AutoCAD.Interop.Common.IAcadXline)_acadEnt)).GetBoundingBox
+            _acadEnt.GetBoundingBox
                 (out pMinPoint, out pMaxPoint);
         }
         /// <summary>
@@ -143,12 +142,12 @@ namespace RbctDNetServer
             get
             {
                 System.Double result;
-                result = ((Autodesk.AutoCAD.Interop.Common.IAcadXline)_acadEnt).LinetypeScale;
+                result = _acadEnt.LinetypeScale;
                 return result;
             }
             set
             {
-                ((Autodesk.AutoCAD.Interop.Common.IAcadXline)_acadEnt).LinetypeScale 
+                _acadEnt.LinetypeScale 
                     = value;
             }
         }
@@ -162,7 +161,7 @@ namespace RbctDNetServer
             object object2;
             object2 = null;
             // The copy is a new construction line in the drawing. It is wrapped before return.
-            object2 = ((Autodesk.AutoCAD.Interop.Common.IAcadXline)_acadEnt).Copy
+            object2 = _acadEnt.Copy
                 (
                 );
             result = RbctDotAcadTool.CreateRbctDotObject(object2);
@@ -175,7 +174,7 @@ namespace RbctDNetServer
         /// <param name="rotationAngle">the rotationAngle.</param>
         public virtual void Rotate(object basePoint, System.Double rotationAngle)
         {
-            (((Autodesk.AutoCAD.Interop.Common.IAcadXline)_acadEnt)).Rotate(basePoint, 
+            _acadEnt.Rotate(basePoint, 
                 rotationAngle);
         }
         /// <summary>
@@ -188,7 +187,7 @@ namespace RbctDNetServer
             (
             object point1, object point2, System.Double rotationAngle)
         {
-            (((Autodesk.AutoCAD.Interop.Common.IAcadXline)_acadEnt)).Rotate3D(point1, 
+            _acadEnt.Rotate3D(point1, 
                 point2, rotationAngle);
         }
         /// <summary>
@@ -203,7 +202,7 @@ namespace RbctDNetServer
             object object2;
             object2 = null;
             // Mirror returns a new wrapped construction line and leaves the original in place.
-            object2 = ((Autodesk.AutoCAD.Interop.Common.IAcadXline)_acadEnt).Mirror
+            object2 = _acadEnt.Mirror
                 (point1, point2);
             result = RbctDotAcadTool.CreateRbctDotObject(object2);
             return result;
@@ -222,7 +221,7 @@ namespace RbctDNetServer
             result = null;
             object object4;
             object4 = null;
-            object4 = ((Autodesk.AutoCAD.Interop.Common.IAcadXline)_acadEnt).Mirror3D
+            object4 = _acadEnt.Mirror3D
                 (point1, point2, point3);
             result = RbctDotAcadTool.CreateRbctDotObject(object4);
             return result;
@@ -236,7 +235,7 @@ namespace RbctDNetServer
             (
             object basePoint, System.Double scaleFactor)
         {
-            (((Autodesk.AutoCAD.Interop.Common.IAcadXline)_acadEnt)).ScaleEntity(
+            _acadEnt.ScaleEntity(
                 basePoint, scaleFactor);
         }
         /// <summary>
@@ -245,7 +244,7 @@ namespace RbctDNetServer
         /// <param name="transformationMatrix">the transformationMatrix.</param>
         public virtual void TransformBy(object transformationMatrix)
         {
-            (((Autodesk.AutoCAD.Interop.Common.IAcadXline)_acadEnt)).TransformBy(
+            _acadEnt.TransformBy(
                 transformationMatrix);
         }
         /// <summary>
@@ -267,8 +266,7 @@ namespace RbctDNetServer
             object returnval;
             returnval = null;
             // The copies produced by the array arrive as a COM array.
-            returnval = ((Autodesk.AutoCAD.Interop.Common.IAcadXline)_acadEnt
-                ).ArrayRectangular(NumberOfRows, NumberOfColumns, NumberOfLevels, 
+            returnval = _acadEnt.ArrayRectangular(NumberOfRows, NumberOfColumns, NumberOfLevels, 
                 DistBetweenRows, DistBetweenCols, DistBetweenLevels);
             // Each COM entity in the array is replaced by a wrapper in place through ref.
             RbctDotAcadTool.ExchangeAcadObjectToRbctDotObject(ref returnval);
@@ -285,8 +283,7 @@ namespace RbctDNetServer
             {
                 IRbctDotAcadAcCmColor result;
                 // A fresh color wrapper is created on each read.
-                result = new RbctDotAcadAcCmColor(((Autodesk.AutoCAD.Interop.Common.IAcadXline
-                    )_acadEnt).TrueColor);
+                result = new RbctDotAcadAcCmColor(_acadEnt.TrueColor);
                 return result;
             }
             set
@@ -297,7 +294,7 @@ namespace RbctDNetServer
                 tempvalue = value as RbctDotAcadAcCmColor;
                 if (tempvalue != null)
                 {
-                    ((Autodesk.AutoCAD.Interop.Common.IAcadXline)_acadEnt).TrueColor
+                    _acadEnt.TrueColor
                         = tempvalue._acadAcCmColor;
                 }
             }
@@ -310,7 +307,7 @@ namespace RbctDNetServer
             get
             {
                 System.String result;
-                result = ((Autodesk.AutoCAD.Interop.Common.IAcadXline)_acadEnt).Handle;
+                result = _acadEnt.Handle;
                 return result;
             }
         }
@@ -322,7 +319,7 @@ namespace RbctDNetServer
             get
             {
                 System.String result;
-                result = ((Autodesk.AutoCAD.Interop.Common.IAcadXline)_acadEnt).ObjectName;
+                result = _acadEnt.ObjectName;
                 return result;
             }
         }

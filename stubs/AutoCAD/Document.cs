@@ -68,7 +68,7 @@ namespace Autodesk.AutoCAD.Interop
         }
     }
 
-    public class AcadDocuments : IAcadDocuments
+    public class AcadDocuments : IEnumerable
     {
         readonly AcadApplication app;
         internal readonly List<AcadDocument> Items = new List<AcadDocument>();
@@ -440,12 +440,5 @@ namespace Autodesk.AutoCAD.Interop
     public class AcadPreferencesDisplay
     {
         public bool LayoutCreateViewport { get; set; } = true;
-    }
-}
-
-namespace Autodesk.AutoCAD.Interop.Common
-{
-    public interface IAcadDocuments : IEnumerable
-    {
     }
 }

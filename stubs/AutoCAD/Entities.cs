@@ -38,51 +38,6 @@ namespace Autodesk.AutoCAD.Interop.Common
         object IntersectWith(object intersectObject, AcExtendOption option);
     }
 
-    public interface IAcadDimAngular : IAcadEntity
-    {
-        string TextOverride { get; set; }
-        AcDimTextMovement TextMovement { set; }
-        double TextHeight { get; set; }
-        double TextGap { get; set; }
-    }
-
-    public interface IAcadDimDiametric : IAcadEntity
-    {
-        string TextOverride { get; set; }
-        AcDimTextMovement TextMovement { set; }
-        double TextHeight { get; set; }
-        double TextGap { get; set; }
-    }
-
-    public interface IAcadDimRadial : IAcadEntity
-    {
-        string TextOverride { get; set; }
-        AcDimTextMovement TextMovement { set; }
-        double TextHeight { get; set; }
-        double TextGap { get; set; }
-    }
-
-    public interface IAcadPolygonMesh : IAcadEntity
-    {
-    }
-
-    public interface IAcadRay : IAcadEntity
-    {
-    }
-
-    public interface IAcadXline : IAcadEntity
-    {
-    }
-
-    public interface IAcadText : IAcadEntity
-    {
-        AcAlignment Alignment { set; }
-        object TextAlignmentPoint { get; set; }
-        string StyleName { get; set; }
-        double Rotation { get; set; }
-        double ObliqueAngle { get; set; }
-    }
-
     /// <summary>Any object of a drawing: a handle unique in its document and a class name.</summary>
     public class AcadObject : IAcadObject
     {
@@ -487,7 +442,7 @@ namespace Autodesk.AutoCAD.Interop.Common
     }
 
     /// <summary>Polygon mesh of M by N vertices.</summary>
-    public class AcadPolygonMesh : AcadEntity, IAcadPolygonMesh
+    public class AcadPolygonMesh : AcadEntity
     {
         readonly int m, n;
 
@@ -507,7 +462,7 @@ namespace Autodesk.AutoCAD.Interop.Common
         }
     }
 
-    public class AcadText : AcadEntity, IAcadText
+    public class AcadText : AcadEntity
     {
         internal string text;
         internal double height;
@@ -562,7 +517,7 @@ namespace Autodesk.AutoCAD.Interop.Common
     }
 
     /// <summary>Ray from a base point through a second point; drawn out to a large bound.</summary>
-    public class AcadRay : AcadEntity, IAcadRay
+    public class AcadRay : AcadEntity
     {
         internal AcadRay(double[] a, double[] b) : base("AcDbRay")
         {
@@ -578,7 +533,7 @@ namespace Autodesk.AutoCAD.Interop.Common
     }
 
     /// <summary>Construction line: infinite both ways.</summary>
-    public class AcadXline : AcadEntity, IAcadXline
+    public class AcadXline : AcadEntity
     {
         internal AcadXline(double[] a, double[] b) : base("AcDbXline")
         {
@@ -861,21 +816,21 @@ namespace Autodesk.AutoCAD.Interop.Common
         public double LinearScaleFactor { get; set; } = 1;
     }
 
-    public class AcadDimAngular : AcadDimension, IAcadDimAngular
+    public class AcadDimAngular : AcadDimension
     {
         internal AcadDimAngular(object vertex, object first, object second, object text) : base("AcDb3PointAngularDimension", vertex, first, second, text)
         {
         }
     }
 
-    public class AcadDimDiametric : AcadDimLeader, IAcadDimDiametric
+    public class AcadDimDiametric : AcadDimLeader
     {
         internal AcadDimDiametric(object chord, object farChord, double leaderLength) : base("AcDbDiametricDimension", chord, farChord, leaderLength)
         {
         }
     }
 
-    public class AcadDimRadial : AcadDimLeader, IAcadDimRadial
+    public class AcadDimRadial : AcadDimLeader
     {
         internal AcadDimRadial(object center, object chord, double leaderLength) : base("AcDbRadialDimension", center, chord, leaderLength)
         {
