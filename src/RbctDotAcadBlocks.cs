@@ -36,7 +36,7 @@ namespace RbctDNetServer
             Item = null;
             _items.Clear();
 
-            Enum = (System.Collections.IEnumerator)_acadBlocks.GetEnumerator();
+            Enum = _acadBlocks.GetEnumerator();
             try
             {
                 while (Enum.MoveNext())
@@ -59,8 +59,7 @@ namespace RbctDNetServer
 
         public virtual System.Collections.IEnumerator GetEnumerator()
         {
-            IEnumerator<IRbctDotAcadBlock> IROAEnumerator = _items.GetEnumerator();
-            System.Collections.IEnumerator RetObject = (System.Collections.IEnumerator)IROAEnumerator;
+            System.Collections.IEnumerator RetObject = _items.GetEnumerator();
             return RetObject;
         }
 

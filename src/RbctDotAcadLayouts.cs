@@ -70,7 +70,7 @@ namespace RbctDNetServer
 public virtual System.Collections.IEnumerator GetEnumerator()
 {
 System.Collections.IEnumerator obj;
-obj = (System.Collections.IEnumerator) this._items.GetEnumerator(); 
+obj = this._items.GetEnumerator(); 
 return obj;
 }
 public virtual IRbctDotAcadLayout Add(string name)

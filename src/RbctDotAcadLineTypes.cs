@@ -59,7 +59,7 @@ namespace RbctDNetServer
 public virtual System.Collections.IEnumerator GetEnumerator()
 {
 System.Collections.IEnumerator obj;
-obj = (System.Collections.IEnumerator) this._items.GetEnumerator(); 
+obj = this._items.GetEnumerator(); 
 return obj;
 }
 public virtual void Load(string name,string fileName)

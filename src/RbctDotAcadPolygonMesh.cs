@@ -94,13 +94,13 @@ namespace RbctDNetServer
         {
             // COM cannot take the remotable wrapper itself. GetAcadObject turns the caller's
             // IRbctDotAcadObject back into the entity it wraps before the call.
-            object object1 = null;
-            object1 = RbctDotAcadTool.GetAcadObject(obj);
+            object acadObject = null;
+            acadObject = RbctDotAcadTool.GetAcadObject(obj);
             Object result;
             // The extend option is cast by number, so eRBCT_ACEXTENDOPTION must keep the same
             // values as AcExtendOption. The result is returned without wrapping, so the caller
             // receives whatever COM gives back for the intersection points.
-            result = _acadEnt.IntersectWith(object1, (Autodesk.AutoCAD.Interop.Common.AcExtendOption
+            result = _acadEnt.IntersectWith(acadObject, (Autodesk.AutoCAD.Interop.Common.AcExtendOption
                 )(option));
             return result;
         }
@@ -169,12 +169,12 @@ namespace RbctDNetServer
             // remote caller receives a remotable IRbctDotAcadObject instead of a COM reference.
             IRbctDotAcadObject result;
             result = null;
-            object object2;
-            object2 = null;
-            object2 = _acadEnt.Copy();
+            object acadCopy;
+            acadCopy = null;
+            acadCopy = _acadEnt.Copy();
             // CreateRbctDotObject chooses the wrapper for the returned COM object. The result type
             // therefore follows that tool, not this class.
-            result = RbctDotAcadTool.CreateRbctDotObject(object2);
+            result = RbctDotAcadTool.CreateRbctDotObject(acadCopy);
             return result;
         }
         /// <summary>
@@ -208,12 +208,12 @@ namespace RbctDNetServer
         {
             IRbctDotAcadObject result;
             result = null;
-            object object2;
-            object2 = null;
+            object acadCopy;
+            acadCopy = null;
             // Mirror leaves this entity in place and returns the mirrored new entity. That entity
             // is wrapped before it is handed back across the boundary.
-            object2 = _acadEnt.Mirror(point1, point2);
-            result = RbctDotAcadTool.CreateRbctDotObject(object2);
+            acadCopy = _acadEnt.Mirror(point1, point2);
+            result = RbctDotAcadTool.CreateRbctDotObject(acadCopy);
             return result;
         }
         /// <summary>
@@ -228,11 +228,11 @@ namespace RbctDNetServer
         {
             IRbctDotAcadObject result;
             result = null;
-            object object4;
-            object4 = null;
+            object acadCopy;
+            acadCopy = null;
             // Mirror3D, like Mirror, returns a new entity. It is wrapped the same way.
-            object4 = _acadEnt.Mirror3D(point1, point2, point3);
-            result = RbctDotAcadTool.CreateRbctDotObject(object4);
+            acadCopy = _acadEnt.Mirror3D(point1, point2, point3);
+            result = RbctDotAcadTool.CreateRbctDotObject(acadCopy);
             return result;
         }
         /// <summary>

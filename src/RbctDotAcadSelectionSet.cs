@@ -104,7 +104,7 @@ public class RbctDotAcadSelectionSet : System.MarshalByRefObject, IRbctDotAcadSe
     /// </summary>
     public virtual IRbctDotAcadEntity Item(object idx)
     {
-        IRbctDotAcadEntity items = (IRbctDotAcadEntity)_items[((int)idx)];
+        IRbctDotAcadEntity items = _items[(int)idx];
         return items;
     }
 

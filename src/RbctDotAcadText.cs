@@ -167,14 +167,14 @@ namespace RbctDNetServer
             (
             IRbctDotAcadObject obj, eRBCT_ACEXTENDOPTION option)
         {
-            object object1 = null;
+            object acadObject = null;
             // The other object is unwrapped to its COM entity first, because the COM call cannot
             // take the wrapper.
-            object1 = RbctDotAcadTool.GetAcadObject(obj);
+            acadObject = RbctDotAcadTool.GetAcadObject(obj);
             Object result;
             // The intersection result is returned as COM produced it, without wrapping.
             result = _acadEnt.IntersectWith
-                (object1, (Autodesk.AutoCAD.Interop.Common.AcExtendOption)(option));
+                (acadObject, (Autodesk.AutoCAD.Interop.Common.AcExtendOption)(option));
             return result;
         }
         /// <summary>
@@ -239,14 +239,14 @@ namespace RbctDNetServer
         {
             IRbctDotAcadObject result;
             result = null;
-            object object2;
-            object2 = null;
+            object acadCopy;
+            acadCopy = null;
             // The copy is a new entity in the drawing. It is wrapped before being returned to the
             // remote caller.
-            object2 = _acadEnt.Copy
+            acadCopy = _acadEnt.Copy
                 (
                 );
-            result = RbctDotAcadTool.CreateRbctDotObject(object2);
+            result = RbctDotAcadTool.CreateRbctDotObject(acadCopy);
             return result;
         }
         /// <summary>
@@ -281,13 +281,13 @@ namespace RbctDNetServer
         {
             IRbctDotAcadObject result;
             result = null;
-            object object2;
-            object2 = null;
+            object acadCopy;
+            acadCopy = null;
             // Mirror returns a new mirrored text entity, wrapped. This entity itself is not
             // changed.
-            object2 = _acadEnt.Mirror
+            acadCopy = _acadEnt.Mirror
                 (point1, point2);
-            result = RbctDotAcadTool.CreateRbctDotObject(object2);
+            result = RbctDotAcadTool.CreateRbctDotObject(acadCopy);
             return result;
         }
         /// <summary>
@@ -302,11 +302,11 @@ namespace RbctDNetServer
         {
             IRbctDotAcadObject result;
             result = null;
-            object object4;
-            object4 = null;
-            object4 = _acadEnt.Mirror3D
+            object acadCopy;
+            acadCopy = null;
+            acadCopy = _acadEnt.Mirror3D
                 (point1, point2, point3);
-            result = RbctDotAcadTool.CreateRbctDotObject(object4);
+            result = RbctDotAcadTool.CreateRbctDotObject(acadCopy);
             return result;
         }
         /// <summary>

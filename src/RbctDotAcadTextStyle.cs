@@ -35,7 +35,7 @@ public class RbctDotAcadTextStyle : System.MarshalByRefObject, IRbctDotAcadTextS
         set
         {
             // The value is handed over as is; range checks are left to the text style.
-            _acadTextStyle.Height = (double)value;
+            _acadTextStyle.Height = value;
         }
     }
 

@@ -21,83 +21,83 @@ namespace RbctDNetServer
 			// below them would be wrapped only as a plain entity.
 			if( pAcadObj is AcadArc ) {
 				IRbctDotAcadObject wObj = new RbctDotAcadArc( pAcadObj as AcadArc );
-				return wObj as IRbctDotAcadObject;
+				return wObj;
 			}
 			else if( pAcadObj is AcadCircle ) {
 				IRbctDotAcadObject wObj = new RbctDotAcadCircle( pAcadObj as AcadCircle );
-				return wObj as IRbctDotAcadObject;
+				return wObj;
 			}
 			else if( pAcadObj is AcadHatch ) {
 				IRbctDotAcadObject wObj = new RbctDotAcadHatch( pAcadObj as AcadHatch );
-				return wObj as IRbctDotAcadObject;
+				return wObj;
 			}
 			else if( pAcadObj is AcadLine ) {
 				IRbctDotAcadObject wObj = new RbctDotAcadLine( pAcadObj as AcadLine );
-				return wObj as IRbctDotAcadObject;
+				return wObj;
 			}
 			else if( pAcadObj is AcadMLine ) {
 				IRbctDotAcadObject wObj = new RbctDotAcadMLine( pAcadObj as AcadMLine );
-				return wObj as IRbctDotAcadObject;
+				return wObj;
 			}
 			else if( pAcadObj is AcadPolyline ) {
 				IRbctDotAcadObject wObj = new RbctDotAcadPolyline( pAcadObj as AcadPolyline );
-				return wObj as IRbctDotAcadObject;
+				return wObj;
 			}
 			else if( pAcadObj is Acad3DPolyline ) {
 				IRbctDotAcadObject wObj = new RbctDotAcad3DPolyline( pAcadObj as Acad3DPolyline );
-				return wObj as IRbctDotAcadObject;
+				return wObj;
 			}
 			else if( pAcadObj is AcadLWPolyline ) {
 				IRbctDotAcadObject wObj = new RbctDotAcadLWPolyline( pAcadObj as AcadLWPolyline );
-				return wObj as IRbctDotAcadObject;
+				return wObj;
 			}
 			else if( pAcadObj is AcadPolygonMesh ) {
 				IRbctDotAcadObject wObj = new RbctDotAcadPolygonMesh( pAcadObj as AcadPolygonMesh );
-				return wObj as IRbctDotAcadObject;
+				return wObj;
 			}
 			else if( pAcadObj is AcadText ) {
 				IRbctDotAcadObject wObj = new RbctDotAcadText( pAcadObj as AcadText );
-				return wObj as IRbctDotAcadObject;
+				return wObj;
 			}
 			else if( pAcadObj is AcadRay ) {
 				IRbctDotAcadObject wObj = new RbctDotAcadRay( pAcadObj as AcadRay );
-				return wObj as IRbctDotAcadObject;
+				return wObj;
 			}
 			else if( pAcadObj is AcadXline ) {
 				IRbctDotAcadObject wObj = new RbctDotAcadXline( pAcadObj as AcadXline );
-				return wObj as IRbctDotAcadObject;
+				return wObj;
 			}
 			else if( pAcadObj is AcadRegion ) {
 				IRbctDotAcadObject wObj = new RbctDotAcadRegion( pAcadObj as AcadRegion );
-				return wObj as IRbctDotAcadObject;
+				return wObj;
 			}
 			else if( pAcadObj is AcadBlockReference ) {
 				IRbctDotAcadObject wObj = new RbctDotAcadBlockReference( pAcadObj as AcadBlockReference );
-				return wObj as IRbctDotAcadObject;
+				return wObj;
 			}
 			else if( pAcadObj is AcadDimAligned ) {
 				IRbctDotAcadObject wObj = new RbctDotAcadDimAligned( pAcadObj as AcadDimAligned );
-				return wObj as IRbctDotAcadObject;
+				return wObj;
 			}
 			else if( pAcadObj is AcadDimDiametric ) {
 				IRbctDotAcadObject wObj = new RbctDotAcadDimDiametric( pAcadObj as AcadDimDiametric );
-				return wObj as IRbctDotAcadObject;
+				return wObj;
 			}
 			else if( pAcadObj is AcadDimRadial ) {
 				IRbctDotAcadObject wObj = new RbctDotAcadDimRadial( pAcadObj as AcadDimRadial );
-				return wObj as IRbctDotAcadObject;
+				return wObj;
 			}
 			else if( pAcadObj is AcadDimAngular ) {
 				IRbctDotAcadObject wObj = new RbctDotAcadDimAngular( pAcadObj as AcadDimAngular );
-				return wObj as IRbctDotAcadObject;
+				return wObj;
 			}
 			else if( pAcadObj is AcadEntity ) {
 				IRbctDotAcadObject wObj = new RbctDotAcadEntity( pAcadObj as AcadEntity );
-				return wObj as IRbctDotAcadObject;
+				return wObj;
 			}
 			else if( pAcadObj is AcadObject ) {
 				IRbctDotAcadObject wObj = new RbctDotAcadObject( pAcadObj as AcadObject );
-				return wObj as IRbctDotAcadObject;
+				return wObj;
 			}
 			// Callers must cope with null here, because the array exchange methods store this
 			// result straight into the array.
@@ -111,81 +111,81 @@ namespace RbctDNetServer
 			// There is no AcadObject branch because the parameter is already an entity.
 			if( pAcadEnt is AcadArc ) {
 				IRbctDotAcadEntity wEnt = new RbctDotAcadArc( pAcadEnt as AcadArc );
-				return (IRbctDotAcadEntity)wEnt;
+				return wEnt;
 			}
 			else if( pAcadEnt is AcadCircle ) {
 				IRbctDotAcadEntity wEnt = new RbctDotAcadCircle( pAcadEnt as AcadCircle );
-				return (IRbctDotAcadEntity)wEnt;
+				return wEnt;
 			}
 			else if( pAcadEnt is AcadHatch ) {
 				IRbctDotAcadEntity wEnt = new RbctDotAcadHatch( pAcadEnt as AcadHatch );
-				return (IRbctDotAcadEntity)wEnt;
+				return wEnt;
 			}
 			else if( pAcadEnt is AcadLine ) {
 				IRbctDotAcadEntity wEnt = new RbctDotAcadLine( pAcadEnt as AcadLine );
-				return (IRbctDotAcadEntity)wEnt;
+				return wEnt;
 			}
 			else if( pAcadEnt is AcadMLine ) {
 				IRbctDotAcadEntity wEnt = new RbctDotAcadMLine( pAcadEnt as AcadMLine );
-				return (IRbctDotAcadEntity)wEnt;
+				return wEnt;
 			}
 			else if( pAcadEnt is AcadPolyline ) {
 				IRbctDotAcadEntity wEnt = new RbctDotAcadPolyline( pAcadEnt as AcadPolyline );
-				return (IRbctDotAcadEntity)wEnt;
+				return wEnt;
 			}
 			else if( pAcadEnt is Acad3DPolyline ) {
 				IRbctDotAcadEntity wEnt = new RbctDotAcad3DPolyline( pAcadEnt as Acad3DPolyline );
-				return (IRbctDotAcadEntity)wEnt;
+				return wEnt;
 			}
 			else if( pAcadEnt is AcadLWPolyline ) {
 				IRbctDotAcadEntity wEnt = new RbctDotAcadLWPolyline( pAcadEnt as AcadLWPolyline );
-				return (IRbctDotAcadEntity)wEnt;
+				return wEnt;
 			}
 			else if( pAcadEnt is AcadPolygonMesh ) {
 				IRbctDotAcadEntity wEnt = new RbctDotAcadPolygonMesh( pAcadEnt as AcadPolygonMesh );
-				return (IRbctDotAcadEntity)wEnt;
+				return wEnt;
 			}
 			else if( pAcadEnt is AcadText ) {
 				IRbctDotAcadEntity wEnt = new RbctDotAcadText( pAcadEnt as AcadText );
-				return (IRbctDotAcadEntity)wEnt;
+				return wEnt;
 			}
 			else if( pAcadEnt is AcadRay ) {
 				IRbctDotAcadEntity wEnt = new RbctDotAcadRay( pAcadEnt as AcadRay );
-				return (IRbctDotAcadEntity)wEnt;
+				return wEnt;
 			}
 			else if( pAcadEnt is AcadXline ) {
 				IRbctDotAcadEntity wEnt = new RbctDotAcadXline( pAcadEnt as AcadXline );
-				return (IRbctDotAcadEntity)wEnt;
+				return wEnt;
 			}
 			else if( pAcadEnt is AcadRegion ) {
 				IRbctDotAcadEntity wEnt = new RbctDotAcadRegion( pAcadEnt as AcadRegion );
-				return (IRbctDotAcadEntity)wEnt;
+				return wEnt;
 			}
 			else if( pAcadEnt is AcadBlockReference ) {
 				IRbctDotAcadEntity wEnt = new RbctDotAcadBlockReference( pAcadEnt as AcadBlockReference );
-				return (IRbctDotAcadEntity)wEnt;
+				return wEnt;
 			}
 			else if( pAcadEnt is AcadDimAligned ) {
 				IRbctDotAcadEntity wEnt = new RbctDotAcadDimAligned( pAcadEnt as AcadDimAligned );
-				return (IRbctDotAcadEntity)wEnt;
+				return wEnt;
 			}
 			else if( pAcadEnt is AcadDimDiametric ) {
 				IRbctDotAcadEntity wEnt = new RbctDotAcadDimDiametric( pAcadEnt as AcadDimDiametric );
-				return (IRbctDotAcadEntity)wEnt;
+				return wEnt;
 			}
 			else if( pAcadEnt is AcadDimRadial ) {
 				IRbctDotAcadEntity wEnt = new RbctDotAcadDimRadial( pAcadEnt as AcadDimRadial );
-				return (IRbctDotAcadEntity)wEnt;
+				return wEnt;
 			}
 			else if( pAcadEnt is AcadDimAngular ) {
 				IRbctDotAcadEntity wEnt = new RbctDotAcadDimAngular( pAcadEnt as AcadDimAngular );
-				return (IRbctDotAcadEntity)wEnt;
+				return wEnt;
 			}
 			else if( pAcadEnt is AcadEntity ) {
 				// Entities with no dedicated wrapper get the generic entity wrapper. Null input
 				// falls through every test and returns null.
 				IRbctDotAcadEntity wEnt = new RbctDotAcadEntity( pAcadEnt as AcadEntity );
-				return (IRbctDotAcadEntity)wEnt;
+				return wEnt;
 			}
 			return null;
 		}
@@ -368,7 +368,7 @@ namespace RbctDNetServer
 			IRbctDotAcadObject[] wRbctObjs = pArrayObj as IRbctDotAcadObject[];
 			// Unlike the in-place methods, this replaces the caller's reference with a new
 			// IAcadObject[]. The original array is left unchanged.
-			pArrayObj = (Object)Array.ConvertAll<IRbctDotAcadObject, IAcadObject>(wRbctObjs, RbctToAcad);
+			pArrayObj = Array.ConvertAll<IRbctDotAcadObject, IAcadObject>(wRbctObjs, RbctToAcad);
 			return true;
 		}
 

@@ -27,7 +27,7 @@ public class RbctDotAcadUCS : System.MarshalByRefObject, IRbctDotAcadUCS
         }
         set
         {
-            _acadUCS.Name = (string)value;
+            _acadUCS.Name = value;
         }
     }
 

@@ -86,13 +86,13 @@ namespace RbctDNetServer
             (
             IRbctDotAcadObject obj, eRBCT_ACEXTENDOPTION option)
         {
-            object object1 = null;
+            object acadObject = null;
             // The wrapper passed in is unwrapped to its COM entity, since COM cannot take the
             // remotable wrapper.
-            object1 = RbctDotAcadTool.GetAcadObject(obj);
+            acadObject = RbctDotAcadTool.GetAcadObject(obj);
             Object result;
             // The extend option is cast by number. The COM result is returned unwrapped.
-            result = _acadEnt.IntersectWith(object1, (Autodesk.AutoCAD.Interop.Common.AcExtendOption
+            result = _acadEnt.IntersectWith(acadObject, (Autodesk.AutoCAD.Interop.Common.AcExtendOption
                 )(option));
             return result;
         }
@@ -158,13 +158,13 @@ namespace RbctDNetServer
         {
             IRbctDotAcadObject result;
             result = null;
-            object object2;
-            object2 = null;
+            object acadCopy;
+            acadCopy = null;
             // The copy is a new construction line in the drawing. It is wrapped before return.
-            object2 = _acadEnt.Copy
+            acadCopy = _acadEnt.Copy
                 (
                 );
-            result = RbctDotAcadTool.CreateRbctDotObject(object2);
+            result = RbctDotAcadTool.CreateRbctDotObject(acadCopy);
             return result;
         }
         /// <summary>
@@ -199,12 +199,12 @@ namespace RbctDNetServer
         {
             IRbctDotAcadObject result;
             result = null;
-            object object2;
-            object2 = null;
+            object acadCopy;
+            acadCopy = null;
             // Mirror returns a new wrapped construction line and leaves the original in place.
-            object2 = _acadEnt.Mirror
+            acadCopy = _acadEnt.Mirror
                 (point1, point2);
-            result = RbctDotAcadTool.CreateRbctDotObject(object2);
+            result = RbctDotAcadTool.CreateRbctDotObject(acadCopy);
             return result;
         }
         /// <summary>
@@ -219,11 +219,11 @@ namespace RbctDNetServer
         {
             IRbctDotAcadObject result;
             result = null;
-            object object4;
-            object4 = null;
-            object4 = _acadEnt.Mirror3D
+            object acadCopy;
+            acadCopy = null;
+            acadCopy = _acadEnt.Mirror3D
                 (point1, point2, point3);
-            result = RbctDotAcadTool.CreateRbctDotObject(object4);
+            result = RbctDotAcadTool.CreateRbctDotObject(acadCopy);
             return result;
         }
         /// <summary>
