@@ -142,8 +142,8 @@ namespace RbctDNetServer
             get
             {
 
-                string strenvValue = _acadEnt.Linetype;
-                return strenvValue;
+                string linetype = _acadEnt.Linetype;
+                return linetype;
             }
             set
             {
@@ -167,8 +167,8 @@ namespace RbctDNetServer
         {
             get
             {
-                string strenvValue = _acadEnt.Layer;
-                return strenvValue;
+                string layer = _acadEnt.Layer;
+                return layer;
             }
             set
             {
@@ -223,10 +223,10 @@ namespace RbctDNetServer
         {
             get
             {
-                double envValue;
+                double linetypeScale;
 
-                envValue = _acadEnt.LinetypeScale;
-                return envValue;
+                linetypeScale = _acadEnt.LinetypeScale;
+                return linetypeScale;
             }
             set
             {
@@ -241,13 +241,13 @@ namespace RbctDNetServer
         public virtual IRbctDotAcadObject Copy()
         {
             IRbctDotAcadObject RDOObject;
-            object Object;
+            object acadObject;
 
             RDOObject = null;
-            Object = null;
+            acadObject = null;
 
-            Object = _acadEnt.Copy();
-            RDOObject = RbctDotAcadTool.CreateRbctDotObject(Object);
+            acadObject = _acadEnt.Copy();
+            RDOObject = RbctDotAcadTool.CreateRbctDotObject(acadObject);
 
             return RDOObject;
         }
@@ -265,13 +265,13 @@ namespace RbctDNetServer
         public virtual IRbctDotAcadObject Mirror(object point1,object point2)
         {
             IRbctDotAcadObject RDOObject;
-            object Object;
+            object acadObject;
 
             RDOObject = null;
-            Object = null;
+            acadObject = null;
 
-            Object = _acadEnt.Mirror(point1, point2);
-            RDOObject = RbctDotAcadTool.CreateRbctDotObject(Object);
+            acadObject = _acadEnt.Mirror(point1, point2);
+            RDOObject = RbctDotAcadTool.CreateRbctDotObject(acadObject);
 
             return RDOObject;
         }
@@ -279,13 +279,13 @@ namespace RbctDNetServer
         public virtual IRbctDotAcadObject Mirror3D(object point1,object point2,object point3)
         {
             IRbctDotAcadObject RDOObject;
-            object Object;
+            object acadObject;
 
             RDOObject = null;
-            Object = null;
+            acadObject = null;
 
-            Object = _acadEnt.Mirror3D(point1,point2,point3);
-            RDOObject = RbctDotAcadTool.CreateRbctDotObject(Object);
+            acadObject = _acadEnt.Mirror3D(point1,point2,point3);
+            RDOObject = RbctDotAcadTool.CreateRbctDotObject(acadObject);
 
             return RDOObject;
         }
@@ -306,20 +306,20 @@ namespace RbctDNetServer
         /// </summary>
         public virtual object ArrayRectangular(int NumberOfRows,int NumberOfColumns,int NumberOfLevels,double DistBetweenRows,double DistBetweenCols,double DistBetweenLevels)
         {
-            object Object = null;
+            object copies = null;
 
-            Object = _acadEnt.ArrayRectangular(NumberOfRows, NumberOfColumns, NumberOfLevels, DistBetweenRows, DistBetweenCols, DistBetweenLevels);
+            copies = _acadEnt.ArrayRectangular(NumberOfRows, NumberOfColumns, NumberOfLevels, DistBetweenRows, DistBetweenCols, DistBetweenLevels);
 
-            RbctDotAcadTool.ExchangeAcadObjectToRbctDotObject(ref Object);
-            return Object;
+            RbctDotAcadTool.ExchangeAcadObjectToRbctDotObject(ref copies);
+            return copies;
         }
 
         public virtual IRbctDotAcadAcCmColor TrueColor
         {
             get
             {
-                IRbctDotAcadAcCmColor IRBCTAcadAcCmColor = new RbctDotAcadAcCmColor(_acadEnt.TrueColor);
-                return IRBCTAcadAcCmColor;
+                IRbctDotAcadAcCmColor trueColor = new RbctDotAcadAcCmColor(_acadEnt.TrueColor);
+                return trueColor;
             }
             // Values that are not this concrete color wrapper are ignored without error, leaving
             // the arc's color unchanged.

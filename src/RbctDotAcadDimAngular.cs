@@ -118,10 +118,10 @@ namespace RbctDNetServer
             // The argument arrives as a wrapper and must be unwrapped to its COM entity before
             // AutoCAD can intersect with it.
             acapiObj = RbctDotAcadTool.GetAcadObject(obj);
-            object acadEnt = _acadEnt.IntersectWith(
+            object intersectionPoints = _acadEnt.IntersectWith(
                                 acapiObj, (Autodesk.AutoCAD.Interop.Common.AcExtendOption)option);
             // The result is AutoCAD's raw variant of points, returned without wrapping.
-            return acadEnt;
+            return intersectionPoints;
         }
 
         /// <summary>
@@ -222,14 +222,14 @@ namespace RbctDNetServer
                         int NumberOfRows, int NumberOfColumns, int NumberOfLevels,
                         double DistBetweenRows, double DistBetweenCols, double DistBetweenLevels)
         {
-            object acadEnt = null;
-            acadEnt = _acadEnt.ArrayRectangular(
+            object copies = null;
+            copies = _acadEnt.ArrayRectangular(
                         NumberOfRows, NumberOfColumns, NumberOfLevels,
                         DistBetweenRows, DistBetweenCols, DistBetweenLevels);
             // The raw array of new entities is replaced in place by wrapper objects before it is
             // returned.
-            RbctDotAcadTool.ExchangeAcadObjectToRbctDotObject(ref acadEnt);
-            return acadEnt;
+            RbctDotAcadTool.ExchangeAcadObjectToRbctDotObject(ref copies);
+            return copies;
         }
 
         public virtual IRbctDotAcadAcCmColor TrueColor
@@ -238,11 +238,11 @@ namespace RbctDNetServer
             // what gets assigned. Null or any other implementation is silently ignored.
             set
             {
-                RbctDotAcadAcCmColor acapiObj = null;
-                acapiObj = value as RbctDotAcadAcCmColor;
-                if (acapiObj != null)
+                RbctDotAcadAcCmColor color = null;
+                color = value as RbctDotAcadAcCmColor;
+                if (color != null)
                 {
-                    _acadEnt.TrueColor = acapiObj._acadAcCmColor;
+                    _acadEnt.TrueColor = color._acadAcCmColor;
                 }
             }
             get

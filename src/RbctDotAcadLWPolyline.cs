@@ -116,8 +116,7 @@ namespace RbctDNetServer
             Object retVal = null;
             retVal = _acadEnt.Offset(Distance);
             RbctDotAcadTool.ExchangeAcadObjectToRbctDotObject(ref retVal);
-            Object returnValue = retVal;
-            return returnValue;
+            return retVal;
         }
 
         public virtual Object Explode()
@@ -125,8 +124,7 @@ namespace RbctDNetServer
             Object retVal = null;
             retVal = _acadEnt.Explode();
             RbctDotAcadTool.ExchangeAcadObjectToRbctDotObject(ref retVal);
-            Object returnValue = retVal;
-            return returnValue;
+            return retVal;
         }
 
         // AcadEntity
@@ -231,8 +229,7 @@ namespace RbctDNetServer
             retVal = null;
             acadObj = _acadEnt.Copy();
             retVal = RbctDotAcadTool.CreateRbctDotObject(acadObj);
-            IRbctDotAcadObject returnValue = retVal;
-            return returnValue;
+            return retVal;
         }
 
         public virtual void Rotate(object basePoint, double rotationAngle)
@@ -252,8 +249,7 @@ namespace RbctDNetServer
             retVal = null;
             acadObj = _acadEnt.Mirror(point1, point2);
             retVal = RbctDotAcadTool.CreateRbctDotObject(acadObj);
-            IRbctDotAcadObject returnValue = retVal;
-            return returnValue;
+            return retVal;
         }
 
         public virtual IRbctDotAcadObject Mirror3D(object point1, object point2, object point3)
@@ -263,8 +259,7 @@ namespace RbctDNetServer
             retVal = null;
             acadObj = _acadEnt.Mirror3D(point1, point2, point3);
             retVal = RbctDotAcadTool.CreateRbctDotObject(acadObj);
-            IRbctDotAcadObject returnValue = retVal;
-            return returnValue;
+            return retVal;
         }
 
         public virtual void ScaleEntity(object basePoint, double scaleFactor)
@@ -285,8 +280,7 @@ namespace RbctDNetServer
             Object retVal = null;
             retVal = _acadEnt.ArrayRectangular(NumberOfRows, NumberOfColumns, NumberOfLevels, DistBetweenRows, DistBetweenCols, DistBetweenLevels);
             RbctDotAcadTool.ExchangeAcadObjectToRbctDotObject(ref retVal);
-            Object returnValue = retVal;
-            return returnValue;
+            return retVal;
         }
 
         /// <summary>

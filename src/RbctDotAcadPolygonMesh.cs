@@ -101,7 +101,7 @@ namespace RbctDNetServer
             // values as AcExtendOption. The result is returned without wrapping, so the caller
             // receives whatever COM gives back for the intersection points.
             result = _acadEnt.IntersectWith(acadObject, (Autodesk.AutoCAD.Interop.Common.AcExtendOption
-                )(option));
+                )option);
             return result;
         }
         /// <summary>
@@ -280,9 +280,7 @@ namespace RbctDNetServer
             // The array is converted in place through the ref argument. Its COM entities become
             // wrapper objects so the caller can use them remotely.
             RbctDotAcadTool.ExchangeAcadObjectToRbctDotObject(ref returnval);
-            object result;
-            result = returnval;
-            return result;
+            return returnval;
         }
         /// <summary>
         /// the TrueColor of the AutoCAD Object.

@@ -114,8 +114,7 @@ namespace RbctDNetServer
             Object retVal = null;
             retVal = _acadEnt.Offset(Distance);
             RbctDotAcadTool.ExchangeAcadObjectToRbctDotObject(ref retVal);
-            Object returnValue = retVal;
-            return returnValue;
+            return retVal;
         }
 
         /// <summary>
@@ -127,8 +126,7 @@ namespace RbctDNetServer
             Object retVal = null;
             retVal = _acadEnt.Explode();
             RbctDotAcadTool.ExchangeAcadObjectToRbctDotObject(ref retVal);
-            Object returnValue = retVal;
-            return returnValue;
+            return retVal;
         }
 
         // AcadEntity
@@ -237,8 +235,7 @@ namespace RbctDNetServer
             retVal = null;
             acadObj = _acadEnt.Copy();
             retVal = RbctDotAcadTool.CreateRbctDotObject(acadObj);
-            IRbctDotAcadObject returnValue = retVal;
-            return returnValue;
+            return retVal;
         }
 
         public virtual void Rotate(object basePoint, double rotationAngle)
@@ -262,8 +259,7 @@ namespace RbctDNetServer
             retVal = null;
             acadObj = _acadEnt.Mirror(point1, point2);
             retVal = RbctDotAcadTool.CreateRbctDotObject(acadObj);
-            IRbctDotAcadObject returnValue = retVal;
-            return returnValue;
+            return retVal;
         }
 
         public virtual IRbctDotAcadObject Mirror3D(object point1, object point2, object point3)
@@ -273,8 +269,7 @@ namespace RbctDNetServer
             retVal = null;
             acadObj = _acadEnt.Mirror3D(point1, point2, point3);
             retVal = RbctDotAcadTool.CreateRbctDotObject(acadObj);
-            IRbctDotAcadObject returnValue = retVal;
-            return returnValue;
+            return retVal;
         }
 
         public virtual void ScaleEntity(object basePoint, double scaleFactor)
@@ -296,8 +291,7 @@ namespace RbctDNetServer
             Object retVal = null;
             retVal = _acadEnt.ArrayRectangular(NumberOfRows, NumberOfColumns, NumberOfLevels, DistBetweenRows, DistBetweenCols, DistBetweenLevels);
             RbctDotAcadTool.ExchangeAcadObjectToRbctDotObject(ref retVal);
-            Object returnValue = retVal;
-            return returnValue;
+            return retVal;
         }
 
         /// <summary>

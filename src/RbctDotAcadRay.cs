@@ -94,7 +94,7 @@ namespace RbctDNetServer
             // The extend option is cast by number to AcExtendOption. The result is passed back
             // unwrapped.
             result = _acadEnt.IntersectWith
-                (acadObject, (Autodesk.AutoCAD.Interop.Common.AcExtendOption)(option));
+                (acadObject, (Autodesk.AutoCAD.Interop.Common.AcExtendOption)option);
             return result;
         }
         /// <summary>
@@ -270,9 +270,7 @@ namespace RbctDNetServer
                 DistBetweenRows, DistBetweenCols, DistBetweenLevels);
             // They are converted to wrappers in place through ref before being returned.
             RbctDotAcadTool.ExchangeAcadObjectToRbctDotObject(ref returnval);
-            object result;
-            result = returnval;
-            return result;
+            return returnval;
         }
         /// <summary>
         /// the TrueColor of the AutoCAD Object.

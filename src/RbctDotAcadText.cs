@@ -174,7 +174,7 @@ namespace RbctDNetServer
             Object result;
             // The intersection result is returned as COM produced it, without wrapping.
             result = _acadEnt.IntersectWith
-                (acadObject, (Autodesk.AutoCAD.Interop.Common.AcExtendOption)(option));
+                (acadObject, (Autodesk.AutoCAD.Interop.Common.AcExtendOption)option);
             return result;
         }
         /// <summary>
@@ -353,9 +353,7 @@ namespace RbctDNetServer
                 DistBetweenRows, DistBetweenCols, DistBetweenLevels);
             // That array is rewritten in place so each COM entity becomes a wrapper object.
             RbctDotAcadTool.ExchangeAcadObjectToRbctDotObject(ref returnval);
-            object result;
-            result = returnval;
-            return result;
+            return returnval;
         }
         /// <summary>
         /// the TrueColor of the AutoCAD Object.

@@ -93,7 +93,7 @@ namespace RbctDNetServer
             Object result;
             // The extend option is cast by number. The COM result is returned unwrapped.
             result = _acadEnt.IntersectWith(acadObject, (Autodesk.AutoCAD.Interop.Common.AcExtendOption
-                )(option));
+                )option);
             return result;
         }
         /// <summary>
@@ -270,9 +270,7 @@ namespace RbctDNetServer
                 DistBetweenRows, DistBetweenCols, DistBetweenLevels);
             // Each COM entity in the array is replaced by a wrapper in place through ref.
             RbctDotAcadTool.ExchangeAcadObjectToRbctDotObject(ref returnval);
-            object result;
-            result = returnval;
-            return result;
+            return returnval;
         }
         /// <summary>
         /// the TrueColor of the AutoCAD Object.
