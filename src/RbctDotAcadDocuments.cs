@@ -45,7 +45,7 @@ namespace RbctDNetServer
             {
                 while (enu.MoveNext())
                 {
-                    acadDoc = (AcadDocument)(enu.Current);
+                    acadDoc = (AcadDocument)enu.Current;
                     RbctDotAcadDoc = new RbctDotAcadDocument(acadDoc);
                     _items.Add(RbctDotAcadDoc);
                 }

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Runtime.InteropServices; // For MarshalAs
 
 using Autodesk.ASD.Root;
 using Autodesk.AutoCAD.Interop.Common;

@@ -193,9 +193,8 @@ namespace RbctDNetServer
 		//-----------------------------------------------------------------
 		public static Object GetAcadObject(Object pRbctDotObj)
 		{
-			// The subclass branches all read the same _acadEnt field that the RbctDotAcadEntity
-			// branch below reads. Order matters only in that RbctDotAcadObject must stay last,
-			// since it reads _acadObj instead.
+			// Each wrapper class holds its own _acadEnt field, so each needs its own branch;
+			// RbctDotAcadObject reads _acadObj instead.
 			if( pRbctDotObj is RbctDotAcadArc ) {
 				return (pRbctDotObj as RbctDotAcadArc)._acadEnt;
 			}

@@ -84,4 +84,4 @@ namespace RbctDNetServer
         #endregion
 
     }// class RbctDotDbEditor 
-}//namespace RbctDNet
+}//namespace RbctDNetServer

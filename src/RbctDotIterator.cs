@@ -82,4 +82,4 @@ namespace RbctDNetServer
         #endregion
 
     } //class RbctDotIterator
-}//namespace RbctDNet
+}//namespace RbctDNetServer

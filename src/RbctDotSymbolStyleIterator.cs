@@ -36,7 +36,7 @@ public partial class RbctDotSymbolStyleIterator : System.MarshalByRefObject, IRb
     {
         unsafe
         {
-            _pStyle = Module1.edv((RbctStyleDoc*)Module1.DESC_SYMBOL());
+            _pStyle = Module1.edv(Module1.DESC_SYMBOL());
         }
     }
 
@@ -50,13 +50,13 @@ public partial class RbctDotSymbolStyleIterator : System.MarshalByRefObject, IRb
         IRbctDotData pData = null;
         unsafe
         {
-            RbctBaseStyle* pTmpStc;
+            RbctBaseStyle* pSavedStyle;
 
-            pTmpStc = _pStyle;
-            _pStyle = Module1.edt((RbctStyleDoc*)Module1.DESC_SYMBOL());
+            pSavedStyle = _pStyle;
+            _pStyle = Module1.edt(Module1.DESC_SYMBOL());
             pData = this.GetData();
 
-            _pStyle = pTmpStc;
+            _pStyle = pSavedStyle;
             return pData;
         }
 
@@ -69,7 +69,7 @@ public partial class RbctDotSymbolStyleIterator : System.MarshalByRefObject, IRb
     {
         unsafe
         {
-            _pStyle = NativeModule.GetFirstStyle((RbctStyleDoc*)Module1.DESC_SYMBOL());
+            _pStyle = NativeModule.GetFirstStyle(Module1.DESC_SYMBOL());
         }
     }
 

@@ -191,4 +191,4 @@ namespace RbctDNetServer
         }
 
     } // class RbctDotSynchronizationMngr
-}//namespace RbctDNet
+}//namespace RbctDNetServer

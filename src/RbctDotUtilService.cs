@@ -138,4 +138,4 @@ namespace RbctDNetServer
         }
 
     } // class RbctDotUtilService
-}//namespace RbctDNet
+}//namespace RbctDNetServer

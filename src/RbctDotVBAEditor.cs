@@ -83,4 +83,4 @@ namespace RbctDNetServer
         #endregion
 
     } // class RbctDotVBAEditor
-}//namespace RbctDNet
+}//namespace RbctDNetServer
