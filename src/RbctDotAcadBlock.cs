@@ -141,18 +141,18 @@ namespace RbctDNetServer
         /// </summary>
         public virtual object AddRegion(object objectList)
         {
-            object Object = null;
-            object Objects = null;
+            object regions = null;
+            object entityList = null;
 
-            Object = null;
-            Objects = RbctDotAcadTool.CreateAcadEntityArray(objectList);
+            regions = null;
+            entityList = RbctDotAcadTool.CreateAcadEntityArray(objectList);
 
             // The result is the native array of new regions. It must be exchanged before
             // returning, or native COM objects would cross the remoting boundary.
-            Object = _acadBlock.AddRegion(Objects);
+            regions = _acadBlock.AddRegion(entityList);
 
-            RbctDotAcadTool.ExchangeAcadObjectToRbctDotObject(ref Object);
-            return Object;
+            RbctDotAcadTool.ExchangeAcadObjectToRbctDotObject(ref regions);
+            return regions;
         }
 
         /// <summary>

@@ -97,9 +97,9 @@ namespace RbctDNetServer
         public virtual object IntersectWith(Autodesk.ASD.Root.IRbctDotAcadObject obj, Autodesk.ASD.Root.eRBCT_ACEXTENDOPTION option)
         {
             
-            object ptmpobj=null;
-            ptmpobj=RbctDotAcadTool.GetAcadObject(obj);
-            object returnValue=_acadEnt.IntersectWith(ptmpobj, (Autodesk.AutoCAD.Interop.Common.AcExtendOption)option);
+            object acadObj=null;
+            acadObj=RbctDotAcadTool.GetAcadObject(obj);
+            object returnValue=_acadEnt.IntersectWith(acadObj, (Autodesk.AutoCAD.Interop.Common.AcExtendOption)option);
             return returnValue;
         }
 
@@ -216,11 +216,11 @@ namespace RbctDNetServer
                 return returnValue;
             }
             set {
-                RbctDotAcadAcCmColor ptmpvalue=null;
-                ptmpvalue = value as RbctDotAcadAcCmColor;
-                if (ptmpvalue != null)
+                RbctDotAcadAcCmColor color=null;
+                color = value as RbctDotAcadAcCmColor;
+                if (color != null)
                 {
-                    _acadEnt.TrueColor = ptmpvalue._acadAcCmColor;
+                    _acadEnt.TrueColor = color._acadAcCmColor;
                 }
                 
             }

@@ -28,7 +28,7 @@ namespace RbctDNetServer
         /// </summary>
         protected void ResetItems()
         {
-            System.Collections.IEnumerator Enum = null;
+            System.Collections.IEnumerator enumerator = null;
 
             IRbctDotAcadBlock Item = null;
             AcadBlock Block = null;
@@ -36,12 +36,12 @@ namespace RbctDNetServer
             Item = null;
             _items.Clear();
 
-            Enum = _acadBlocks.GetEnumerator();
+            enumerator = _acadBlocks.GetEnumerator();
             try
             {
-                while (Enum.MoveNext())
+                while (enumerator.MoveNext())
                 {
-                   Block = (AcadBlock)Enum.Current;
+                   Block = (AcadBlock)enumerator.Current;
                    Item  = new RbctDotAcadBlock(Block);
                    _items.Add(Item);
                 }
@@ -50,9 +50,9 @@ namespace RbctDNetServer
             {
                 // The disposal runs in finally, so the COM enumerator is released even when a cast
                 // or wrap throws partway through.
-                if (Enum as IDisposable != null)
+                if (enumerator as IDisposable != null)
                 {
-                    (Enum as IDisposable).Dispose();
+                    (enumerator as IDisposable).Dispose();
                 }
             }
         }

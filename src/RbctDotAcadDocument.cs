@@ -145,9 +145,6 @@ namespace RbctDNetServer
             }
         }
 
-        /// <summary>
-        /// The value of an Rbct enum is assigned straight into the COM property.
-        /// </summary>
         public virtual IRbctDotAcadDimStyle ActiveDimStyle 
         { 
             get 
@@ -162,8 +159,8 @@ namespace RbctDNetServer
             set
             { 
                 AcadDimStyle acadDimStyle = null;
-                RbctDotAcadDimStyle RbctDotAcadDimStyle = value as RbctDotAcadDimStyle;
-                acadDimStyle = RbctDotAcadDimStyle._acadDimStyle;
+                RbctDotAcadDimStyle rbctDotAcadDimStyle = value as RbctDotAcadDimStyle;
+                acadDimStyle = rbctDotAcadDimStyle._acadDimStyle;
                 _acadDoc.ActiveDimStyle = acadDimStyle;
             }
         }
@@ -250,8 +247,8 @@ namespace RbctDNetServer
             set
             { 
                 AcadUCS acadUCS = null;
-                RbctDotAcadUCS RbctDotAcadUCS = value as RbctDotAcadUCS;
-                acadUCS = RbctDotAcadUCS._acadUCS;
+                RbctDotAcadUCS rbctDotAcadUCS = value as RbctDotAcadUCS;
+                acadUCS = rbctDotAcadUCS._acadUCS;
                 _acadDoc.ActiveUCS = acadUCS;
             }
         }
@@ -273,8 +270,8 @@ namespace RbctDNetServer
         public virtual void Wblock(string fileName, IRbctDotAcadSelectionSet selectionSet)
         {
             AcadSelectionSet acadSelectionSet = null;
-            RbctDotAcadSelectionSet RbctDotAcadSelectionSet = selectionSet as RbctDotAcadSelectionSet;
-            acadSelectionSet = RbctDotAcadSelectionSet._acadSelectionSet;
+            RbctDotAcadSelectionSet rbctDotAcadSelectionSet = selectionSet as RbctDotAcadSelectionSet;
+            acadSelectionSet = rbctDotAcadSelectionSet._acadSelectionSet;
             _acadDoc.Wblock(fileName, acadSelectionSet);
         }
         
@@ -285,8 +282,8 @@ namespace RbctDNetServer
         public virtual void Export(string fileName, string extension, IRbctDotAcadSelectionSet selectionSet)
         {
             AcadSelectionSet acadSelectionSet = null;
-            RbctDotAcadSelectionSet RbctDotAcadSelectionSet = selectionSet as RbctDotAcadSelectionSet;
-            acadSelectionSet = RbctDotAcadSelectionSet._acadSelectionSet;
+            RbctDotAcadSelectionSet rbctDotAcadSelectionSet = selectionSet as RbctDotAcadSelectionSet;
+            acadSelectionSet = rbctDotAcadSelectionSet._acadSelectionSet;
             
             _acadDoc.Export(fileName, extension, acadSelectionSet);
         }
@@ -303,8 +300,8 @@ namespace RbctDNetServer
             set
             { 
                 AcadLayout acadLayout = null;
-                RbctDotAcadLayout RbctDotAcadLayout = value as RbctDotAcadLayout;
-                acadLayout = RbctDotAcadLayout._acadLayout;
+                RbctDotAcadLayout rbctDotAcadLayout = value as RbctDotAcadLayout;
+                acadLayout = rbctDotAcadLayout._acadLayout;
                 
                 _acadDoc.ActiveLayout = acadLayout;
             }

@@ -31,8 +31,8 @@ namespace RbctDNetServer
         public virtual IRbctDotAcadArc AddArc(object center, double radius, double startAngle, double endAngle)
         {
             IRbctDotAcadArc result = null;
-            AcadArc acadArca = _acadSpace.AddArc(center, radius, startAngle, endAngle);
-            result = new RbctDotAcadArc(acadArca);
+            AcadArc acadArc = _acadSpace.AddArc(center, radius, startAngle, endAngle);
+            result = new RbctDotAcadArc(acadArc);
 
             return result;
         }
@@ -103,8 +103,8 @@ namespace RbctDNetServer
             IRbctDotAcadBlockReference result = null;
             // The trailing null fills the COM method's final optional argument, which this wrapper
             // does not expose.
-            AcadBlockReference acadBlock = _acadSpace.InsertBlock(insertionPoint, name, xScale, yScale, zScale, rotation, null);
-            result = new RbctDotAcadBlockReference(acadBlock);
+            AcadBlockReference acadBlockRef = _acadSpace.InsertBlock(insertionPoint, name, xScale, yScale, zScale, rotation, null);
+            result = new RbctDotAcadBlockReference(acadBlockRef);
 
             return result;
         }

@@ -1,7 +1,6 @@
 using System;
 using System.Runtime.InteropServices;
 using Autodesk.ASD.Root;
-using AcadApp = Autodesk.AutoCAD.Interop.AcadApplication;
 
 namespace RbctDNetServer
 {
@@ -298,14 +297,14 @@ namespace RbctDNetServer
             set
             {
                 // Only a RbctDotAcadAcCmColor instance carries the COM color this setter needs.
-                RbctDotAcadAcCmColor tempvalue;
-                tempvalue = value as RbctDotAcadAcCmColor;
+                RbctDotAcadAcCmColor color;
+                color = value as RbctDotAcadAcCmColor;
                 // Null, or any other IRbctDotAcadAcCmColor implementation, is skipped without an
                 // exception, and the color stays unchanged.
-                if (tempvalue != null)
+                if (color != null)
                 {
                     _acadEnt.TrueColor
-                        = tempvalue._acadAcCmColor;
+                        = color._acadAcCmColor;
                 }
             }
         }

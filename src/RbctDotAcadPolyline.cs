@@ -309,11 +309,11 @@ namespace RbctDNetServer
             // of the interface is silently ignored and leaves the colour unchanged.
             set
             {
-                RbctDotAcadAcCmColor val = null;
-                val = value as RbctDotAcadAcCmColor;
-                if (val != null)
+                RbctDotAcadAcCmColor color = null;
+                color = value as RbctDotAcadAcCmColor;
+                if (color != null)
                 {
-                    _acadEnt.TrueColor = val._acadAcCmColor;
+                    _acadEnt.TrueColor = color._acadAcCmColor;
                 }
             }
         }

@@ -1,7 +1,6 @@
 using System;
 using System.Runtime.InteropServices;
 using Autodesk.ASD.Root;
-using AcadApp = Autodesk.AutoCAD.Interop.AcadApplication;
 
 namespace RbctDNetServer
 {
@@ -285,14 +284,14 @@ namespace RbctDNetServer
             }
             set
             {
-                RbctDotAcadAcCmColor tempvalue;
+                RbctDotAcadAcCmColor color;
                 // Only a RbctDotAcadAcCmColor can supply the COM color. Anything else is ignored
                 // without an error.
-                tempvalue = value as RbctDotAcadAcCmColor;
-                if (tempvalue != null)
+                color = value as RbctDotAcadAcCmColor;
+                if (color != null)
                 {
                     _acadEnt.TrueColor
-                        = tempvalue._acadAcCmColor;
+                        = color._acadAcCmColor;
                 }
             }
         }

@@ -118,11 +118,11 @@ namespace RbctDNetServer
         /// </summary>
         public virtual void Boolean(Autodesk.ASD.Root.eRBCT_ACBOOLEANTYPE operation, Autodesk.ASD.Root.IRbctDotAcadRegion pObject)
         {
-            Autodesk.AutoCAD.Interop.Common.AcadRegion ptmpObject=null;
+            Autodesk.AutoCAD.Interop.Common.AcadRegion otherRegion=null;
             // A null argument passes the cast and then fails on the field access with
             // NullReferenceException.
-            ptmpObject=((RbctDotAcadRegion)pObject)._acadEnt;
-            _acadEnt.Boolean((Autodesk.AutoCAD.Interop.Common.AcBooleanType)operation, ptmpObject);
+            otherRegion=((RbctDotAcadRegion)pObject)._acadEnt;
+            _acadEnt.Boolean((Autodesk.AutoCAD.Interop.Common.AcBooleanType)operation, otherRegion);
         }
 
         /// <summary>
@@ -188,9 +188,9 @@ namespace RbctDNetServer
         public virtual object IntersectWith(Autodesk.ASD.Root.IRbctDotAcadObject obj, Autodesk.ASD.Root.eRBCT_ACEXTENDOPTION option)
         {
             
-            object ptmpobj=null;
-            ptmpobj=RbctDotAcadTool.GetAcadObject(obj);
-            object returnValue=_acadEnt.IntersectWith(ptmpobj, (Autodesk.AutoCAD.Interop.Common.AcExtendOption)option);
+            object acadObj=null;
+            acadObj=RbctDotAcadTool.GetAcadObject(obj);
+            object returnValue=_acadEnt.IntersectWith(acadObj, (Autodesk.AutoCAD.Interop.Common.AcExtendOption)option);
             return returnValue;
         }
         #endregion
@@ -310,11 +310,11 @@ namespace RbctDNetServer
             // Only this assembly's color wrapper is accepted; null or any other implementation is
             // silently ignored and the color stays as it was.
             set {
-                RbctDotAcadAcCmColor ptmpvalue=null;
-                ptmpvalue = value as RbctDotAcadAcCmColor;
-                if (ptmpvalue != null)
+                RbctDotAcadAcCmColor color=null;
+                color = value as RbctDotAcadAcCmColor;
+                if (color != null)
                 {
-                    _acadEnt.TrueColor = ptmpvalue._acadAcCmColor;
+                    _acadEnt.TrueColor = color._acadAcCmColor;
                 }
                 
             }

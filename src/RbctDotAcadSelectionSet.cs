@@ -104,8 +104,8 @@ public class RbctDotAcadSelectionSet : System.MarshalByRefObject, IRbctDotAcadSe
     /// </summary>
     public virtual IRbctDotAcadEntity Item(object idx)
     {
-        IRbctDotAcadEntity items = _items[(int)idx];
-        return items;
+        IRbctDotAcadEntity item = _items[(int)idx];
+        return item;
     }
 
     /// <summary>

@@ -27,7 +27,7 @@ public class RbctDotAcadSelectionSets : System.MarshalByRefObject, IRbctDotAcadS
     {
         IEnumerator iter = null;
         IRbctDotAcadSelectionSet rbctnew = null;
-        AcadSelectionSet acadEntity = null;
+        AcadSelectionSet acadSelectionSet = null;
 
         _items.Clear();
         iter = _acadSelectionSets.GetEnumerator();
@@ -35,8 +35,8 @@ public class RbctDotAcadSelectionSets : System.MarshalByRefObject, IRbctDotAcadS
         {
             while (iter.MoveNext())
             {
-                acadEntity = (AcadSelectionSet)iter.Current;
-                rbctnew = new RbctDotAcadSelectionSet(acadEntity);
+                acadSelectionSet = (AcadSelectionSet)iter.Current;
+                rbctnew = new RbctDotAcadSelectionSet(acadSelectionSet);
                 _items.Add(rbctnew);
             }
         }
@@ -59,12 +59,12 @@ public class RbctDotAcadSelectionSets : System.MarshalByRefObject, IRbctDotAcadS
     /// </summary>
     public virtual IRbctDotAcadSelectionSet Add(string name)
     {
-        AcadSelectionSet rbctDotAcadSelectionSet = null;
-        rbctDotAcadSelectionSet = _acadSelectionSets.Add(name);
+        AcadSelectionSet acadSelectionSet = null;
+        acadSelectionSet = _acadSelectionSets.Add(name);
 
         // Re-reading the collection after the add makes Count include the new set.
         this.ResetItems();
-        IRbctDotAcadSelectionSet newSelectionSet = _items.Find(s => ((RbctDotAcadSelectionSet)s)._acadSelectionSet == rbctDotAcadSelectionSet);
+        IRbctDotAcadSelectionSet newSelectionSet = _items.Find(s => ((RbctDotAcadSelectionSet)s)._acadSelectionSet == acadSelectionSet);
         return newSelectionSet;
     }
 

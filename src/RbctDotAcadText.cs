@@ -1,7 +1,6 @@
 using System;
 using System.Runtime.InteropServices;
 using Autodesk.ASD.Root;
-using AcadApp = Autodesk.AutoCAD.Interop.AcadApplication;
 
 namespace RbctDNetServer
 {
@@ -371,12 +370,12 @@ namespace RbctDNetServer
             {
                 // The color is applied only when the value is a RbctDotAcadAcCmColor. Any other
                 // value, including null, leaves the color as it was, without an error.
-                RbctDotAcadAcCmColor tempvalue;
-                tempvalue = value as RbctDotAcadAcCmColor;
-                if (tempvalue != null)
+                RbctDotAcadAcCmColor color;
+                color = value as RbctDotAcadAcCmColor;
+                if (color != null)
                 {
                     _acadEnt.TrueColor
-                        = tempvalue._acadAcCmColor;
+                        = color._acadAcCmColor;
                 }
             }
         }

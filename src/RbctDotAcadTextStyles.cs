@@ -32,7 +32,7 @@ public class RbctDotAcadTextStyles : System.MarshalByRefObject, IRbctDotAcadText
     {
         IEnumerator iter = null;
         IRbctDotAcadTextStyle rbctnew = null;
-        AcadTextStyle acadEntity = null;
+        AcadTextStyle acadTextStyle = null;
 
         _items.Clear();
         iter = _acadTextStyles.GetEnumerator();
@@ -43,8 +43,8 @@ public class RbctDotAcadTextStyles : System.MarshalByRefObject, IRbctDotAcadText
             {
                 // Every element of the table is assumed to be a text style; anything else throws
                 // on the cast.
-                acadEntity = (AcadTextStyle)iter.Current;
-                rbctnew = new RbctDotAcadTextStyle(acadEntity);
+                acadTextStyle = (AcadTextStyle)iter.Current;
+                rbctnew = new RbctDotAcadTextStyle(acadTextStyle);
                 _items.Add(rbctnew);
             }
         }

@@ -30,7 +30,7 @@ public class RbctDotAcadUCSs : System.MarshalByRefObject, IRbctDotAcadUCSs
     {
         IEnumerator iter = null;
         IRbctDotAcadUCS rbctnew = null;
-        AcadUCS acadEntity = null;
+        AcadUCS acadUCS = null;
 
         _items.Clear();
         iter = _acadUCSs.GetEnumerator();
@@ -38,8 +38,8 @@ public class RbctDotAcadUCSs : System.MarshalByRefObject, IRbctDotAcadUCSs
         {
             while (iter.MoveNext())
             {
-                acadEntity = (AcadUCS)iter.Current;
-                rbctnew = new RbctDotAcadUCS(acadEntity);
+                acadUCS = (AcadUCS)iter.Current;
+                rbctnew = new RbctDotAcadUCS(acadUCS);
                 _items.Add(rbctnew);
             }
         }

@@ -73,10 +73,10 @@ namespace RbctDNetServer
         /// </summary>
         public virtual void GetEntity(ref object obj, ref object pickedPoint, object prompt)
         {
-            object accObj = null;
+            object acadObj = null;
             
-            _acadUtility.GetEntity(out accObj, out pickedPoint, prompt);
-            obj = RbctDotAcadTool.CreateRbctDotObject(accObj);
+            _acadUtility.GetEntity(out acadObj, out pickedPoint, prompt);
+            obj = RbctDotAcadTool.CreateRbctDotObject(acadObj);
         }
 
         /// <summary>

@@ -1,7 +1,6 @@
 using System;
 using System.Runtime.InteropServices;
 using Autodesk.ASD.Root;
-using AcadApp = Autodesk.AutoCAD.Interop.AcadApplication;
 
 namespace RbctDNetServer
 {
@@ -286,14 +285,14 @@ namespace RbctDNetServer
             }
             set
             {
-                RbctDotAcadAcCmColor tempvalue;
+                RbctDotAcadAcCmColor color;
                 // The color is set only from a RbctDotAcadAcCmColor. Null or other implementations
                 // leave it unchanged, without an error.
-                tempvalue = value as RbctDotAcadAcCmColor;
-                if (tempvalue != null)
+                color = value as RbctDotAcadAcCmColor;
+                if (color != null)
                 {
                     _acadEnt.TrueColor
-                        = tempvalue._acadAcCmColor;
+                        = color._acadAcCmColor;
                 }
             }
         }

@@ -15,15 +15,15 @@ public class RbctRemoting
    public static System.Reflection.Assembly MyResolveEventHandler(object sender, ResolveEventArgs args)
    {
        Assembly result = null;
-       string tmpStr = null;
+       string dllName = null;
 
        // Takes the simple name from a full assembly name, e.g. "RbctDNetServer, Version=…" becomes
        // "RbctDNetServer.dll".
        int commaIndex = args.Name.IndexOf(",");
-       tmpStr = (commaIndex >= 0 ? args.Name.Substring(0, commaIndex) : args.Name) + ".dll";
+       dllName = (commaIndex >= 0 ? args.Name.Substring(0, commaIndex) : args.Name) + ".dll";
 
 
-       if (tmpStr.Equals("RbctDNetServer.dll"))
+       if (dllName.Equals("RbctDNetServer.dll"))
            result = typeof(RbctDNetServer.RbctDotCad).Assembly;
 
        else
