@@ -30,7 +30,7 @@ internal partial class Module1
 	{
 		// The result iterator starts at the node stored at the address czx returns for this tree,
 		// and it is bound to self.
-		InsertIntNodeIterator(result, *(std.kd._Node**)czx(self), self);
+		InsertIntNodeIterator(result, *czx(self), self);
 		return result;
 	}
 
@@ -71,7 +71,7 @@ internal partial class Module1
 
 	internal static unsafe std.iz.iterator* BeginAttributeIterator(std.iz* self, std.iz.iterator* result)
 	{
-		InsertAttributeNodeIterator(result, *(std.kf._Node**)dal(self), self);
+		InsertAttributeNodeIterator(result, *dal(self), self);
 		return result;
 	}
 
@@ -111,7 +111,7 @@ internal partial class Module1
 
 	internal static unsafe std.ja.iterator* BeginIntIterator(std.ja* self, std.ja.iterator* result)
 	{
-		InsertIntKeyNodeIterator(result, *(std.kh._Node**)daz(self), self);
+		InsertIntKeyNodeIterator(result, *daz(self), self);
 		return result;
 	}
 
@@ -140,7 +140,7 @@ internal partial class Module1
 
 	internal static unsafe std.jb.iterator* BeginParameterIterator(std.jb* self, std.jb.iterator* result)
 	{
-		InsertParameterNodeIterator(result, *(std.kj._Node**)dbn(self), self);
+		InsertParameterNodeIterator(result, *dbn(self), self);
 		return result;
 	}
 
@@ -178,7 +178,7 @@ internal partial class Module1
 
 	internal static unsafe std.jc.iterator* BeginStringIterator(std.jc* self, std.jc.iterator* result)
 	{
-		InsertStringNodeIterator(result, *(std.kl._Node**)dcb(self), self);
+		InsertStringNodeIterator(result, *dcb(self), self);
 		return result;
 	}
 
@@ -596,7 +596,7 @@ internal partial class Module1
 	/// </summary>
 	internal static unsafe void DeallocateNodes(std.ni* self, std.kb._Node* _Ptr, ulong count)
 	{
-		delete((void*)_Ptr);
+		delete(_Ptr);
 	}
 
 	/// <summary>
@@ -629,7 +629,7 @@ internal partial class Module1
 	internal static unsafe void DeallocateIntNodes(std.nk* self, std.kd._Node* _Ptr, ulong count)
 	{
 		// count is ignored, and the whole block is freed at once.
-		delete((void*)_Ptr);
+		delete(_Ptr);
 	}
 
 	internal static unsafe std.kd._Node* AllocateIntNodes(std.nk* self, ulong _Count)
@@ -658,7 +658,7 @@ internal partial class Module1
 	internal static unsafe void DeallocateAttributeNodes(std.nm* self, std.kf._Node* _Ptr, ulong count)
 	{
 		// count is ignored, and the whole block is freed at once.
-		delete((void*)_Ptr);
+		delete(_Ptr);
 	}
 
 	internal static unsafe std.kf._Node* AllocateAttributeNodes(std.nm* self, ulong _Count)
@@ -687,7 +687,7 @@ internal partial class Module1
 	internal static unsafe void DeallocateIntKeyNodes(std.no* self, std.kh._Node* _Ptr, ulong count)
 	{
 		// count is ignored, and the whole block is freed at once.
-		delete((void*)_Ptr);
+		delete(_Ptr);
 	}
 
 	internal static unsafe std.kh._Node* AllocateIntKeyNodes(std.no* self, ulong _Count)
@@ -716,7 +716,7 @@ internal partial class Module1
 	internal static unsafe void DeallocateParameterNodes(std.nq* self, std.kj._Node* _Ptr, ulong count)
 	{
 		// count is ignored, and the whole block is freed at once.
-		delete((void*)_Ptr);
+		delete(_Ptr);
 	}
 
 	internal static unsafe std.kj._Node* AllocateParameterNodes(std.nq* self, ulong _Count)
@@ -745,7 +745,7 @@ internal partial class Module1
 	internal static unsafe void DeallocateStringNodes(std.ns* self, std.kl._Node* _Ptr, ulong count)
 	{
 		// count is ignored, and the whole block is freed at once.
-		delete((void*)_Ptr);
+		delete(_Ptr);
 	}
 
 	internal static unsafe std.kl._Node* AllocateStringNodes(std.ns* self, ulong _Count)
@@ -764,9 +764,9 @@ internal partial class Module1
 	/// </summary>
 	internal static unsafe std.kb._Node* FindLeftmostB(std.kb._Node* _Pnode)
 	{
-		while (*cuk(*(std.kb._Node**)cun(_Pnode)) == 0)
+		while (*cuk(*cun(_Pnode)) == 0)
 		{
-			_Pnode = *(std.kb._Node**)cun(_Pnode);
+			_Pnode = *cun(_Pnode);
 		}
 		return _Pnode;
 	}
@@ -777,9 +777,9 @@ internal partial class Module1
 	/// </summary>
 	internal static unsafe std.kd._Node* FindLeftmostD(std.kd._Node* _Pnode)
 	{
-		while (*cuw(*(std.kd._Node**)cuz(_Pnode)) == 0)
+		while (*cuw(*cuz(_Pnode)) == 0)
 		{
-			_Pnode = *(std.kd._Node**)cuz(_Pnode);
+			_Pnode = *cuz(_Pnode);
 		}
 		return _Pnode;
 	}
@@ -789,9 +789,9 @@ internal partial class Module1
 	/// </summary>
 	internal static unsafe std.kf._Node* FindLeftmostF(std.kf._Node* _Pnode)
 	{
-		while (*cvi(*(std.kf._Node**)cvl(_Pnode)) == 0)
+		while (*cvi(*cvl(_Pnode)) == 0)
 		{
-			_Pnode = *(std.kf._Node**)cvl(_Pnode);
+			_Pnode = *cvl(_Pnode);
 		}
 		return _Pnode;
 	}
@@ -801,9 +801,9 @@ internal partial class Module1
 	/// </summary>
 	internal static unsafe std.kh._Node* FindLeftmostH(std.kh._Node* _Pnode)
 	{
-		while (*cvu(*(std.kh._Node**)cvx(_Pnode)) == 0)
+		while (*cvu(*cvx(_Pnode)) == 0)
 		{
-			_Pnode = *(std.kh._Node**)cvx(_Pnode);
+			_Pnode = *cvx(_Pnode);
 		}
 		return _Pnode;
 	}
@@ -813,9 +813,9 @@ internal partial class Module1
 	/// </summary>
 	internal static unsafe std.kj._Node* FindLeftmostJ(std.kj._Node* _Pnode)
 	{
-		while (*cwf(*(std.kj._Node**)cwi(_Pnode)) == 0)
+		while (*cwf(*cwi(_Pnode)) == 0)
 		{
-			_Pnode = *(std.kj._Node**)cwi(_Pnode);
+			_Pnode = *cwi(_Pnode);
 		}
 		return _Pnode;
 	}
@@ -825,9 +825,9 @@ internal partial class Module1
 	/// </summary>
 	internal static unsafe std.kl._Node* FindLeftmostL(std.kl._Node* _Pnode)
 	{
-		while (*cwr(*(std.kl._Node**)cwu(_Pnode)) == 0)
+		while (*cwr(*cwu(_Pnode)) == 0)
 		{
-			_Pnode = *(std.kl._Node**)cwu(_Pnode);
+			_Pnode = *cwu(_Pnode);
 		}
 		return _Pnode;
 	}
@@ -872,9 +872,9 @@ internal partial class Module1
 	/// </summary>
 	internal static unsafe std.kb._Node* FindRightmostB(std.kb._Node* _Pnode)
 	{
-		while (*cuk(*(std.kb._Node**)CastToNodePtr(_Pnode)) == 0)
+		while (*cuk(*CastToNodePtr(_Pnode)) == 0)
 		{
-			_Pnode = *(std.kb._Node**)CastToNodePtr(_Pnode);
+			_Pnode = *CastToNodePtr(_Pnode);
 		}
 		return _Pnode;
 	}
@@ -1117,7 +1117,7 @@ internal partial class Module1
 	{
 		// Constructs the slot in place in 8 bytes, the size of one 64-bit pointer. The slot is
 		// only written when placement returns non-null, so a null result leaves *_Ptr untouched.
-		std.kb._Node** slot = (std.kb._Node**)PlacementNew(8ul, (void*)_Ptr);
+		std.kb._Node** slot = (std.kb._Node**)PlacementNew(8ul, _Ptr);
 		if (slot != null)
 		{
 			*slot = *_Val;
@@ -1137,7 +1137,7 @@ internal partial class Module1
 	{
 		// In-place construction of one 8-byte pointer slot. The store is skipped when placement
 		// yields null.
-		std.kd._Node** slot = (std.kd._Node**)PlacementNew(8ul, (void*)_Ptr);
+		std.kd._Node** slot = (std.kd._Node**)PlacementNew(8ul, _Ptr);
 		if (slot != null)
 		{
 			*slot = *_Val;
@@ -1157,7 +1157,7 @@ internal partial class Module1
 	{
 		// In-place construction of one 8-byte pointer slot. The store is skipped when placement
 		// yields null.
-		std.kf._Node** slot = (std.kf._Node**)PlacementNew(8ul, (void*)_Ptr);
+		std.kf._Node** slot = (std.kf._Node**)PlacementNew(8ul, _Ptr);
 		if (slot != null)
 		{
 			*slot = *_Val;
@@ -1177,7 +1177,7 @@ internal partial class Module1
 	{
 		// In-place construction of one 8-byte pointer slot. The store is skipped when placement
 		// yields null.
-		std.kh._Node** slot = (std.kh._Node**)PlacementNew(8ul, (void*)_Ptr);
+		std.kh._Node** slot = (std.kh._Node**)PlacementNew(8ul, _Ptr);
 		if (slot != null)
 		{
 			*slot = *_Val;
