@@ -1,5 +1,5 @@
 // Stand-in of the ASD remote contract: the interfaces that remote clients see of the wrappers;
-// each declares the public members of the class that implements it.
+// each declares the public members of the class that implements it (of two, the members both have).
 using System;
 using System.Collections;
 

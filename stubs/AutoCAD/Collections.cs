@@ -6,7 +6,6 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
 using System.Text.RegularExpressions;
-using Autodesk.AutoCAD.Interop;
 using NetTopologySuite.Geometries;
 
 namespace Autodesk.AutoCAD.Interop.Common
@@ -35,49 +34,49 @@ namespace Autodesk.AutoCAD.Interop.Common
         }
 
         /// <summary>A new entity from an Add method: on the current layer.</summary>
-        T New<T>(T e) where T : AcadEntity
+        T AddOnCurrentLayer<T>(T e) where T : AcadEntity
         {
             e.Layer = Convert.ToString(Doc.GetVariable("CLAYER"));
             return Append(e);
         }
 
-        public AcadLine AddLine(object startPoint, object endPoint) { return New(new AcadLine(Geo.P(startPoint), Geo.P(endPoint))); }
-        public AcadCircle AddCircle(object center, double radius) { return New(new AcadCircle(Geo.P(center), radius)); }
-        public AcadArc AddArc(object center, double radius, double startAngle, double endAngle) { return New(new AcadArc(Geo.P(center), radius, startAngle, endAngle)); }
-        public AcadPolyline AddPolyline(object verticesList) { return New(new AcadPolyline(verticesList)); }
-        public AcadLWPolyline AddLightWeightPolyline(object verticesList) { return New(new AcadLWPolyline(verticesList)); }
-        public Acad3DPolyline Add3DPoly(object pointsArray) { return New(new Acad3DPolyline(pointsArray)); }
-        public AcadText AddText(string textString, object insertionPoint, double height) { return New(new AcadText(textString, Geo.P(insertionPoint), height)); }
-        public AcadPolygonMesh Add3DMesh(int m, int n, object pointsMatrix) { return New(new AcadPolygonMesh(m, n, pointsMatrix)); }
-        public AcadRay AddRay(object point1, object point2) { return New(new AcadRay(Geo.P(point1), Geo.P(point2))); }
-        public AcadXline AddXline(object point1, object point2) { return New(new AcadXline(Geo.P(point1), Geo.P(point2))); }
-        public AcadDimAligned AddDimAligned(object extLine1Point, object extLine2Point, object textPosition) { return New(new AcadDimAligned(extLine1Point, extLine2Point, textPosition)); }
-        public AcadDimDiametric AddDimDiametric(object chordPoint, object farChordPoint, double leaderLength) { return New(new AcadDimDiametric(chordPoint, farChordPoint, leaderLength)); }
-        public AcadDimRadial AddDimRadial(object center, object chordPoint, double leaderLength) { return New(new AcadDimRadial(center, chordPoint, leaderLength)); }
+        public AcadLine AddLine(object startPoint, object endPoint) { return AddOnCurrentLayer(new AcadLine(Geo.P(startPoint), Geo.P(endPoint))); }
+        public AcadCircle AddCircle(object center, double radius) { return AddOnCurrentLayer(new AcadCircle(Geo.P(center), radius)); }
+        public AcadArc AddArc(object center, double radius, double startAngle, double endAngle) { return AddOnCurrentLayer(new AcadArc(Geo.P(center), radius, startAngle, endAngle)); }
+        public AcadPolyline AddPolyline(object verticesList) { return AddOnCurrentLayer(new AcadPolyline(verticesList)); }
+        public AcadLWPolyline AddLightWeightPolyline(object verticesList) { return AddOnCurrentLayer(new AcadLWPolyline(verticesList)); }
+        public Acad3DPolyline Add3DPoly(object pointsArray) { return AddOnCurrentLayer(new Acad3DPolyline(pointsArray)); }
+        public AcadText AddText(string textString, object insertionPoint, double height) { return AddOnCurrentLayer(new AcadText(textString, Geo.P(insertionPoint), height)); }
+        public AcadPolygonMesh Add3DMesh(int m, int n, object pointsMatrix) { return AddOnCurrentLayer(new AcadPolygonMesh(m, n, pointsMatrix)); }
+        public AcadRay AddRay(object point1, object point2) { return AddOnCurrentLayer(new AcadRay(Geo.P(point1), Geo.P(point2))); }
+        public AcadXline AddXline(object point1, object point2) { return AddOnCurrentLayer(new AcadXline(Geo.P(point1), Geo.P(point2))); }
+        public AcadDimAligned AddDimAligned(object extLine1Point, object extLine2Point, object textPosition) { return AddOnCurrentLayer(new AcadDimAligned(extLine1Point, extLine2Point, textPosition)); }
+        public AcadDimDiametric AddDimDiametric(object chordPoint, object farChordPoint, double leaderLength) { return AddOnCurrentLayer(new AcadDimDiametric(chordPoint, farChordPoint, leaderLength)); }
+        public AcadDimRadial AddDimRadial(object center, object chordPoint, double leaderLength) { return AddOnCurrentLayer(new AcadDimRadial(center, chordPoint, leaderLength)); }
 
         public AcadDimAngular AddDimAngular(object angleVertex, object firstEndPoint, object secondEndPoint, object textPoint)
         {
-            return New(new AcadDimAngular(angleVertex, firstEndPoint, secondEndPoint, textPoint));
+            return AddOnCurrentLayer(new AcadDimAngular(angleVertex, firstEndPoint, secondEndPoint, textPoint));
         }
 
         /// <summary>The hatch object type (4th argument) may be null; only plain hatches are made.</summary>
         public AcadHatch AddHatch(int patternType, string patternName, bool associativity, object hatchObjectType)
         {
-            return New(new AcadHatch(patternType, patternName, associativity));
+            return AddOnCurrentLayer(new AcadHatch(patternType, patternName, associativity));
         }
 
         public AcadBlockReference InsertBlock(object insertionPoint, string name, double xScale, double yScale, double zScale, double rotation, object password)
         {
             var block = Doc.Blocks.Items.FirstOrDefault(b => string.Equals(b.Name, name, StringComparison.OrdinalIgnoreCase))
                 ?? throw new ArgumentException("No block named " + name);
-            return New(new AcadBlockReference(Geo.P(insertionPoint), block, xScale, yScale, zScale, rotation));
+            return AddOnCurrentLayer(new AcadBlockReference(Geo.P(insertionPoint), block, xScale, yScale, zScale, rotation));
         }
 
         /// <summary>One region per closed area that the given curves form (NTS polygonizer).</summary>
         public object AddRegion(object objectList)
         {
             var curves = ((Array)objectList).Cast<AcadEntity>().Select(e => e.Geom(false));
-            return Geo.Polygonize(curves).Select(p => (object)New(new AcadRegion(p))).ToArray();
+            return Geo.Polygonize(curves).Select(p => (object)AddOnCurrentLayer(new AcadRegion(p))).ToArray();
         }
     }
 
@@ -249,32 +248,32 @@ namespace Autodesk.AutoCAD.Interop.Common
 
     public class AcadUCS : AcadObject
     {
-        double[] o, x, y;
+        double[] origin, xVector, yVector;
 
         internal AcadUCS(AcadDocument doc, string name, double[] origin, double[] xVector, double[] yVector) : base("AcDbUCSTableRecord", doc)
         {
             Name = name;
-            o = origin;
-            x = xVector;
-            y = yVector;
+            this.origin = origin;
+            this.xVector = xVector;
+            this.yVector = yVector;
         }
 
         public string Name { get; set; }
-        public object Origin { get => o.Clone(); set => o = Geo.P(value); }
-        public object XVector { get => x.Clone(); set => x = Geo.P(value); }
-        public object YVector { get => y.Clone(); set => y = Geo.P(value); }
+        public object Origin { get => origin.Clone(); set => origin = Geo.P(value); }
+        public object XVector { get => xVector.Clone(); set => xVector = Geo.P(value); }
+        public object YVector { get => yVector.Clone(); set => yVector = Geo.P(value); }
 
         /// <summary>Columns: X, Y and Z = X x Y axes, then the origin.</summary>
         public object GetUCSMatrix()
         {
-            var z = Geo.Cross(x, y);
+            var z = Geo.Cross(xVector, yVector);
             var m = Geo.Id();
             for (int i = 0; i < 3; i++)
             {
-                m[i, 0] = x[i];
-                m[i, 1] = y[i];
+                m[i, 0] = xVector[i];
+                m[i, 1] = yVector[i];
                 m[i, 2] = z[i];
-                m[i, 3] = o[i];
+                m[i, 3] = origin[i];
             }
             return m;
         }
@@ -292,7 +291,7 @@ namespace Autodesk.AutoCAD.Interop.Common
         }
     }
 
-    /// <summary>Paper and plot settings of a layout; sizes are A4 landscape in the paper units.</summary>
+    /// <summary>Paper and plot settings of a layout; sizes come from the media name, landscape in the paper units.</summary>
     public class AcadLayout : AcadObject
     {
         double numerator = 1, denominator = 1;
@@ -455,7 +454,7 @@ namespace Autodesk.AutoCAD.Interop.Common
                 default:
                     throw new ArgumentException("Select takes window, crossing, previous, last or all; use SelectByPolygon for " + mode);
             }
-            Take(found, filterType, filterData);
+            AddFiltered(found, filterType, filterData);
         }
 
         /// <summary>Points arrive flat (x,y,z,...).</summary>
@@ -472,7 +471,7 @@ namespace Autodesk.AutoCAD.Interop.Common
                 shape = Geo.F.CreatePolygon(pts.Concat(new[] { pts[0] }).Select(Geo.C).ToArray());
             }
             var all = doc.ModelSpace.Items;
-            Take(mode == AcSelect.WindowPolygon ? all.Where(e => shape.Covers(e.Geom(false))) : all.Where(e => shape.Intersects(e.Geom(false))), filterType, filterData);
+            AddFiltered(mode == AcSelect.WindowPolygon ? all.Where(e => shape.Covers(e.Geom(false))) : all.Where(e => shape.Intersects(e.Geom(false))), filterType, filterData);
         }
 
         /// <summary>Asks for the two corners of a window on the command line.</summary>
@@ -493,7 +492,7 @@ namespace Autodesk.AutoCAD.Interop.Common
         }
 
         /// <summary>Adds the entities that pass the filter (code 0: ObjectName with or without "AcDb", 8: layer); becomes the previous selection.</summary>
-        void Take(IEnumerable<AcadEntity> found, object filterType, object filterData)
+        void AddFiltered(IEnumerable<AcadEntity> found, object filterType, object filterData)
         {
             var codes = filterType as Array;
             var values = filterData as Array;
@@ -538,9 +537,9 @@ namespace Autodesk.AutoCAD.Interop.Common
             {
                 index = value;
                 method = value == AcColor.ByLayer ? AcColorMethod.ByLayer : value == AcColor.ByBlock ? AcColorMethod.ByBlock : AcColorMethod.ByACI;
-                if ((int)value >= 1 && (int)value <= 7)
+                if (value >= AcColor.Red && value <= AcColor.White)
                 {
-                    Rgb(Aci[(int)value]);
+                    SetPackedRgb(Aci[(int)value]);
                 }
             }
         }
@@ -554,7 +553,7 @@ namespace Autodesk.AutoCAD.Interop.Common
                 method = (AcColorMethod)(value >> 24 & 0xFF);
                 if (method == AcColorMethod.ByRGB)
                 {
-                    Rgb(value & 0xFFFFFF);
+                    SetPackedRgb(value & 0xFFFFFF);
                 }
                 else
                 {
@@ -587,13 +586,13 @@ namespace Autodesk.AutoCAD.Interop.Common
         {
             method = AcColorMethod.ByLayer;
             index = AcColor.ByLayer;
-            Rgb(0);
+            SetPackedRgb(0);
             SetNames("", "");
         }
 
         internal AcadAcCmColor Clone() { return (AcadAcCmColor)MemberwiseClone(); }
 
-        void Rgb(int v)
+        void SetPackedRgb(int v)
         {
             Red = v >> 16 & 0xFF;
             Green = v >> 8 & 0xFF;

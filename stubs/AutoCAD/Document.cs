@@ -110,7 +110,7 @@ namespace Autodesk.AutoCAD.Interop
         internal object password;
         internal int Regens, undoDepth;
         int lastHandle = 0x1F;
-        AcadSelectionSet active;
+        AcadSelectionSet activeSelectionSet;
 
         internal AcadDocument(AcadApplication app, string name, string path)
         {
@@ -180,7 +180,7 @@ namespace Autodesk.AutoCAD.Interop
         public AcActiveSpace ActiveSpace { set => vars["TILEMODE"] = (int)value; }
 
         /// <summary>The document's own set, outside SelectionSets.</summary>
-        public AcadSelectionSet ActiveSelectionSet => active ?? (active = new AcadSelectionSet(this, null, "ActiveSelectionSet"));
+        public AcadSelectionSet ActiveSelectionSet => activeSelectionSet ?? (activeSelectionSet = new AcadSelectionSet(this, null, "ActiveSelectionSet"));
 
         public object GetVariable(string name)
         {
@@ -234,7 +234,7 @@ namespace Autodesk.AutoCAD.Interop
             Saved = true;
         }
 
-        /// <summary>Saves first when saveChanges is true (under fileName if given); the next document becomes active.</summary>
+        /// <summary>Saves first when saveChanges is true (under fileName if given); the first remaining document becomes active.</summary>
         public void Close(object saveChanges, object fileName)
         {
             if (saveChanges is bool save && save)
@@ -256,15 +256,15 @@ namespace Autodesk.AutoCAD.Interop
         }
 
         /// <summary>Writes a listing of the set (one "ObjectName Handle" line per entity).</summary>
-        public void Wblock(string fileName, AcadSelectionSet selectionSet) { List(fileName, selectionSet); }
+        public void Wblock(string fileName, AcadSelectionSet selectionSet) { WriteListing(fileName, selectionSet); }
 
         /// <summary>As Wblock, to the file name with the extension; no set means all of model space.</summary>
         public void Export(string fileName, string extension, AcadSelectionSet selectionSet)
         {
-            List(System.IO.Path.ChangeExtension(fileName, extension), selectionSet);
+            WriteListing(System.IO.Path.ChangeExtension(fileName, extension), selectionSet);
         }
 
-        void List(string file, AcadSelectionSet set)
+        void WriteListing(string file, AcadSelectionSet set)
         {
             var items = set != null ? set.Cast<AcadEntity>() : ModelSpace.Items;
             File.WriteAllLines(file, items.Select(e => e.ObjectName + " " + e.Handle));
@@ -302,7 +302,7 @@ namespace Autodesk.AutoCAD.Interop
         /// <summary>Keywords (space separated) for GetKeyword; the bits are not used here.</summary>
         public void InitializeUserInput(int bits, object keyWordList)
         {
-            keywords = Convert.ToString(keyWordList ?? "").Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
+            keywords = Convert.ToString(keyWordList).Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
         }
 
         public void Prompt(string message) { Console.Write(message); }
@@ -397,7 +397,7 @@ namespace Autodesk.AutoCAD.Interop
 
         string Ask(object prompt, bool spaces)
         {
-            lastInput = CommandLine.ReadAnswer(Convert.ToString(prompt ?? ""), spaces);
+            lastInput = CommandLine.ReadAnswer(Convert.ToString(prompt), spaces);
             return lastInput;
         }
 

@@ -3,7 +3,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Autodesk.AutoCAD.Interop;
 using NetTopologySuite.Geometries;
 using NetTopologySuite.Operation.Buffer;
 
@@ -71,7 +70,7 @@ namespace Autodesk.AutoCAD.Interop.Common
         internal bool closed;
         internal AcadBlock Owner;
         internal bool Erased, Highlighted;
-        internal AcadAcCmColor tc = new AcadAcCmColor();
+        internal AcadAcCmColor trueColor = new AcadAcCmColor();
 
         internal AcadEntity(string objectName) : base(objectName)
         {
@@ -80,8 +79,8 @@ namespace Autodesk.AutoCAD.Interop.Common
         public string Layer { get; set; } = "0";
         public string Linetype { get; set; } = "ByLayer";
         public double LinetypeScale { get; set; } = 1;
-        public AcadAcCmColor TrueColor { get => tc.Clone(); set => tc = value.Clone(); }
-        public AcColor color { set => tc.ColorIndex = value; }
+        public AcadAcCmColor TrueColor { get => trueColor.Clone(); set => trueColor = value.Clone(); }
+        public AcColor color { set => trueColor.ColorIndex = value; }
 
         public void Update() { Doc.Regens++; }
         public void Highlight(bool highlightFlag) { Highlighted = highlightFlag; }
@@ -94,28 +93,28 @@ namespace Autodesk.AutoCAD.Interop.Common
             Erased = true;
         }
 
-        public void Move(object fromPoint, object toPoint) { Xform(Geo.Move(Geo.Sub(Geo.P(toPoint), Geo.P(fromPoint)))); }
-        public void Rotate(object basePoint, double rotationAngle) { Xform(Geo.Rotate(Geo.P(basePoint), Geo.V(0, 0, 1), rotationAngle)); }
-        public void ScaleEntity(object basePoint, double scaleFactor) { Xform(Geo.Scale(Geo.P(basePoint), scaleFactor)); }
-        public void TransformBy(object transformationMatrix) { Xform(Geo.Matrix(transformationMatrix)); }
-        public object Copy() { return CopyXf(Geo.Id()); }
+        public void Move(object fromPoint, object toPoint) { Transform(Geo.Move(Geo.Sub(Geo.P(toPoint), Geo.P(fromPoint)))); }
+        public void Rotate(object basePoint, double rotationAngle) { Transform(Geo.Rotate(Geo.P(basePoint), Geo.V(0, 0, 1), rotationAngle)); }
+        public void ScaleEntity(object basePoint, double scaleFactor) { Transform(Geo.Scale(Geo.P(basePoint), scaleFactor)); }
+        public void TransformBy(object transformationMatrix) { Transform(Geo.Matrix(transformationMatrix)); }
+        public object Copy() { return TransformedCopy(Geo.Id()); }
 
         public void Rotate3D(object point1, object point2, double rotationAngle)
         {
             var a = Geo.P(point1);
-            Xform(Geo.Rotate(a, Geo.Sub(Geo.P(point2), a), rotationAngle));
+            Transform(Geo.Rotate(a, Geo.Sub(Geo.P(point2), a), rotationAngle));
         }
 
         public object Mirror(object point1, object point2)
         {
             var a = Geo.P(point1);
-            return CopyXf(Geo.Mirror(a, Geo.Cross(Geo.Sub(Geo.P(point2), a), Geo.V(0, 0, 1))));
+            return TransformedCopy(Geo.Mirror(a, Geo.Cross(Geo.Sub(Geo.P(point2), a), Geo.V(0, 0, 1))));
         }
 
         public object Mirror3D(object point1, object point2, object point3)
         {
             var a = Geo.P(point1);
-            return CopyXf(Geo.Mirror(a, Geo.Cross(Geo.Sub(Geo.P(point2), a), Geo.Sub(Geo.P(point3), a))));
+            return TransformedCopy(Geo.Mirror(a, Geo.Cross(Geo.Sub(Geo.P(point2), a), Geo.Sub(Geo.P(point3), a))));
         }
 
         public object ArrayRectangular(int rows, int columns, int levels, double distRows, double distColumns, double distLevels)
@@ -125,7 +124,7 @@ namespace Autodesk.AutoCAD.Interop.Common
                 for (int r = 0; r < rows; r++)
                     for (int c = 0; c < columns; c++)
                         if (l + r + c > 0)
-                            copies.Add(CopyXf(Geo.Move(Geo.V(c * distColumns, r * distRows, l * distLevels))));
+                            copies.Add(TransformedCopy(Geo.Move(Geo.V(c * distColumns, r * distRows, l * distLevels))));
             return copies.ToArray();
         }
 
@@ -158,7 +157,7 @@ namespace Autodesk.AutoCAD.Interop.Common
         }
 
         /// <summary>Applies the matrix to the defining points and the normal; types add radii, angles, heights.</summary>
-        internal virtual void Xf(double[,] m)
+        internal virtual void TransformPoints(double[,] m)
         {
             P = P.Select(p => Geo.X(m, p)).ToList();
             N = Geo.Unit(Geo.X(m, N, 0));
@@ -176,19 +175,19 @@ namespace Autodesk.AutoCAD.Interop.Common
             return c;
         }
 
-        void Xform(double[,] m)
+        void Transform(double[,] m)
         {
-            Xf(m);
+            TransformPoints(m);
             if (Doc != null)
             {
                 Doc.Saved = false;
             }
         }
 
-        AcadEntity CopyXf(double[,] m)
+        AcadEntity TransformedCopy(double[,] m)
         {
             var c = Clone();
-            c.Xf(m);
+            c.TransformPoints(m);
             return Owner != null ? Owner.Append(c) : c;
         }
 
@@ -198,7 +197,7 @@ namespace Autodesk.AutoCAD.Interop.Common
             e.Layer = Layer;
             e.Linetype = Linetype;
             e.LinetypeScale = LinetypeScale;
-            e.tc = tc.Clone();
+            e.trueColor = trueColor.Clone();
             return Owner != null ? Owner.Append(e) : e;
         }
 
@@ -308,9 +307,9 @@ namespace Autodesk.AutoCAD.Interop.Common
 
         internal override Geometry Geom(bool extend) { return Geo.Line(Geo.Arc(P[0], r, 0, 2 * Math.PI)); }
 
-        internal override void Xf(double[,] m)
+        internal override void TransformPoints(double[,] m)
         {
-            base.Xf(m);
+            base.TransformPoints(m);
             r *= Geo.ScaleOf(m);
         }
     }
@@ -349,12 +348,12 @@ namespace Autodesk.AutoCAD.Interop.Common
 
         internal override Geometry Geom(bool extend) { return Geo.Line(Geo.Arc(P[0], r, a0, extend ? 2 * Math.PI : Sweep)); }
 
-        internal override void Xf(double[,] m)
+        internal override void TransformPoints(double[,] m)
         {
             var s = Geo.X(m, (double[])StartPoint);
             var e = Geo.X(m, (double[])EndPoint);
             bool flip = Geo.Det(m) < 0;
-            base.Xf(m);
+            base.TransformPoints(m);
             r *= Geo.ScaleOf(m);
             a0 = Geo.Angle(P[0], flip ? e : s);
             a1 = Geo.Angle(P[0], flip ? s : e);
@@ -498,13 +497,13 @@ namespace Autodesk.AutoCAD.Interop.Common
         /// A mirror keeps the text readable: the box is the mirror image, read from its other end
         /// when the mirror reverses the text, from its other side when it turns it upside down.
         /// </summary>
-        internal override void Xf(double[,] m)
+        internal override void TransformPoints(double[,] m)
         {
             var dir = Geo.V(Math.Cos(Rotation), Math.Sin(Rotation), 0);
             var d = Geo.X(m, dir, 0);
             var u = Geo.X(m, Geo.V(-dir[1], dir[0], 0), 0);
             double w = Width, h = height;
-            base.Xf(m);
+            base.TransformPoints(m);
             height *= Geo.ScaleOf(m);
             if (d[0] * u[1] - d[1] * u[0] < 0)
             {
@@ -572,7 +571,7 @@ namespace Autodesk.AutoCAD.Interop.Common
         {
             get
             {
-                var c = Central(out double t);
+                var c = Central(out _);
                 double mid = (c[0] + c[1]) / 2, rad = Math.Sqrt((c[0] - c[1]) * (c[0] - c[1]) / 4 + c[2] * c[2]);
                 return new[] { mid - rad, mid + rad, c[0] + c[1] };
             }
@@ -612,10 +611,10 @@ namespace Autodesk.AutoCAD.Interop.Common
 
         internal override Geometry Geom(bool extend) { return G; }
 
-        internal override void Xf(double[,] m)
+        internal override void TransformPoints(double[,] m)
         {
-            base.Xf(m);
-            G = Geo.Xf(G, m);
+            base.TransformPoints(m);
+            G = Geo.TransformPoints(G, m);
         }
 
         static double Z(Coordinate c) { return double.IsNaN(c.Z) ? 0 : c.Z; }
@@ -710,11 +709,11 @@ namespace Autodesk.AutoCAD.Interop.Common
 
         internal override Geometry Geom(bool extend) { return G ?? Geo.F.BuildGeometry(loops); }
 
-        internal override void Xf(double[,] m)
+        internal override void TransformPoints(double[,] m)
         {
-            base.Xf(m);
-            loops = loops.Select(g => Geo.Xf(g, m)).ToList();
-            G = G == null ? null : Geo.Xf(G, m);
+            base.TransformPoints(m);
+            loops = loops.Select(g => Geo.TransformPoints(g, m)).ToList();
+            G = G == null ? null : Geo.TransformPoints(G, m);
         }
 
         internal override AcadEntity Clone()
@@ -748,11 +747,11 @@ namespace Autodesk.AutoCAD.Interop.Common
 
         internal override Geometry Geom(bool extend) { return Geo.F.BuildGeometry(Placed().Select(e => e.Geom(false)).ToList()); }
 
-        internal override void Xf(double[,] m)
+        internal override void TransformPoints(double[,] m)
         {
             var d = Geo.X(m, Geo.V(Math.Cos(rot), Math.Sin(rot), 0), 0);
             double s = Geo.ScaleOf(m);
-            base.Xf(m);
+            base.TransformPoints(m);
             rot = Geo.Norm(Math.Atan2(d[1], d[0]));
             xs *= s;
             ys *= Geo.Det(m) < 0 ? -s : s;
@@ -770,7 +769,7 @@ namespace Autodesk.AutoCAD.Interop.Common
             return block.Items.Select(e =>
             {
                 var c = e.Clone();
-                c.Xf(m);
+                c.TransformPoints(m);
                 return c;
             }).ToList();
         }
@@ -800,9 +799,9 @@ namespace Autodesk.AutoCAD.Interop.Common
             leader = leaderLength;
         }
 
-        internal override void Xf(double[,] m)
+        internal override void TransformPoints(double[,] m)
         {
-            base.Xf(m);
+            base.TransformPoints(m);
             leader *= Geo.ScaleOf(m);
         }
     }

@@ -235,14 +235,14 @@ public static unsafe class NativeModule
         return true;
     }
 
-    static bool Resize(List<object> values, int num, Func<object> item)
+    static bool Resize(List<object> values, int num, Func<object> newItem)
     {
         if (num < 0)
             return false;
         if (num < values.Count)
             values.RemoveRange(num, values.Count - num);
         while (values.Count < num)
-            values.Add(item());
+            values.Add(newItem());
         return true;
     }
 }
