@@ -27,12 +27,9 @@ public class RbctRexLoader
    /// </summary>
    public static int DisposeRex()
    {
-       IDisposable iSys = null;
-
        if (_pRexLoader != null)
        {
-           iSys = _pRexLoader;
-           if(iSys != null) iSys.Dispose();
+           _pRexLoader.Dispose();
            _pRexLoader = null;
        }
        return 0;
