@@ -614,7 +614,7 @@ namespace Autodesk.AutoCAD.Interop.Common
         internal override void TransformPoints(double[,] m)
         {
             base.TransformPoints(m);
-            G = Geo.TransformPoints(G, m);
+            G = Geo.Transform(G, m);
         }
 
         static double Z(Coordinate c) { return double.IsNaN(c.Z) ? 0 : c.Z; }
@@ -712,8 +712,8 @@ namespace Autodesk.AutoCAD.Interop.Common
         internal override void TransformPoints(double[,] m)
         {
             base.TransformPoints(m);
-            loops = loops.Select(g => Geo.TransformPoints(g, m)).ToList();
-            G = G == null ? null : Geo.TransformPoints(G, m);
+            loops = loops.Select(g => Geo.Transform(g, m)).ToList();
+            G = G == null ? null : Geo.Transform(G, m);
         }
 
         internal override AcadEntity Clone()

@@ -143,7 +143,7 @@ namespace Autodesk.AutoCAD.Interop.Common
         }
 
         /// <summary>The planar (x, y) part of the matrix applied to an NTS geometry.</summary>
-        internal static Geometry TransformPoints(Geometry g, double[,] m)
+        internal static Geometry Transform(Geometry g, double[,] m)
         {
             var t = new NetTopologySuite.Geometries.Utilities.AffineTransformation(m[0, 0], m[0, 1], m[0, 3], m[1, 0], m[1, 1], m[1, 3]);
             return t.Transform(g);
